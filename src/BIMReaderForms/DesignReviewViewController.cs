@@ -54,7 +54,7 @@ namespace BIMReaderForms
         {
             // When the viewer is not registered on the machine, the method returns without
             // creating anything and DesignReviewAvailable stays false.
-            if (Type.GetTypeFromProgID("AdView.AdViewer") == null)
+            if (ComTypes.GetTypeFromProgID("AdView.AdViewer") == null)
             {
                 return;
             }
@@ -274,7 +274,7 @@ namespace BIMReaderForms
             }
 
             compositeViewer.ExecuteCommand("HIDE");
-            System.Runtime.InteropServices.Marshal.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject((object) compositeViewer);
         }
 
         public void HideOthers()
@@ -289,7 +289,7 @@ namespace BIMReaderForms
             // earlier.
             compositeViewer.ExecuteCommand("SHOWALL");
             compositeViewer.ExecuteCommand("ISOLATE");
-            System.Runtime.InteropServices.Marshal.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject((object) compositeViewer);
         }
 
         public void ShowAll()
@@ -301,7 +301,7 @@ namespace BIMReaderForms
             }
 
             compositeViewer.ExecuteCommand("SHOWALL");
-            System.Runtime.InteropServices.Marshal.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject((object) compositeViewer);
         }
 
         public void Transparent()
@@ -313,7 +313,7 @@ namespace BIMReaderForms
             }
             
             compositeViewer.ExecuteCommand("TRANSPARENT");
-            System.Runtime.InteropServices.Marshal.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject((object) compositeViewer);
         }
 
         public void Clear()
@@ -426,15 +426,15 @@ namespace BIMReaderForms
             finally
             {
                 if (adContent != null){
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(adContent);
+                    ComTypes.ReleaseComObject(adContent);
                 }
 
                 if (viewSection != null){
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(viewSection);
+                    ComTypes.ReleaseComObject(viewSection);
                 }
 
                 if (compositeViewer != null){
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(compositeViewer);
+                    ComTypes.ReleaseComObject(compositeViewer);
                 }
 
                 this.DesignReviewProcessing = false;

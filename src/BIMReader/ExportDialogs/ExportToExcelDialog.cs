@@ -68,7 +68,7 @@ namespace BIMReader.ExportDialogs
 
                 // Checked after the overwrite prompt, so a user may confirm an overwrite and then
                 // be told Excel is missing.
-                if (Type.GetTypeFromProgID("Excel.Application") == null)
+                if (BIMReaderForms.ComTypes.GetTypeFromProgID("Excel.Application") == null)
                 {
                     XtraMessageBox.Show("The trade items cannot be exported because Microsoft Excel is not installed on the computer.");
                     return;
