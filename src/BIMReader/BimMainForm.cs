@@ -916,9 +916,9 @@ namespace BIMReader
                 return;
             }
 
-            // The controller is created only for its constructor's effects; no reference to it is
-            // kept.
-            new PropertyAttributeCoversionController(currentProject);
+            // The takeoff controller shows the conversion dialog and reports a conversion through
+            // PropertyConverted.
+            this.takeoffGridController.ConvertUnits(currentProject);
         }
 
         private void OptionsButton_Click(object sender, EventArgs e)

@@ -52,6 +52,19 @@ namespace BIMReaderForms
                 
         public event EventHandler PropertyConverted;
                 
+        /// <summary>
+        /// Shows the unit conversion dialog for the model. A conversion that changed something is
+        /// announced through PropertyConverted and the grid is redrawn with the new values.
+        /// </summary>
+        public void ConvertUnits(DWFObject rootDwfObject)
+        {
+            if (new Controllers.PropertyAttributeCoversionController(rootDwfObject).Converted)
+            {
+                PropertyConverted.Raise(this, EventArgs.Empty);
+                view.LayoutChanged();
+            }
+        }
+
         private void InitialiseEvents(IDWFSelectionChanged dwfSelection)
         {
             view.RowCellStyle += GridView_RowCellStyle;

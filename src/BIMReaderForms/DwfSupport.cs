@@ -99,7 +99,7 @@ namespace BIMReaderForms
         {
           errorText = ex.Message;
           // Only undeclared-prefix errors are retried; any other error ends the attempts.
-          if ( ex.Message.IndexOf( "is an undeclared namespace." ) == -1 )
+          if ( ex.Message.IndexOf( "is an undeclared namespace." ) == -1 && ex.Message.IndexOf( "is an undeclared prefix." ) == -1 )
           {
             return xmlDocument;
           }

@@ -151,6 +151,10 @@ namespace BIMReader.PopupDialogs
             "Display As Mappings"}, -1);
             this.optionsTreeList.AppendNode(new object[] {
             "Design Review"}, -1);
+            this.optionsTreeList.AppendNode(new object[] {
+            "Logging"}, -1);
+            this.optionsTreeList.AppendNode(new object[] {
+            "Log files"}, 3);
             this.optionsTreeList.EndUnboundLoad();
             this.optionsTreeList.OptionsBehavior.Editable = false;
             this.optionsTreeList.OptionsView.ShowColumns = false;

@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using ECComponents;
 
 namespace BIMReaderForms.Controllers
 {
@@ -69,6 +68,11 @@ namespace BIMReaderForms.Controllers
             form.ShowDialog();
             gridControl.MainView.LayoutChanged();
         }
+
+        /// <summary>
+        /// True once the Change button has converted at least one attribute.
+        /// </summary>
+        public bool Converted { get; private set; }
 
         private void InitialiseEvents()
         {
@@ -356,6 +360,7 @@ namespace BIMReaderForms.Controllers
                     // scaled at most once per row.
                     Convert(rootDwfObject, propertyWrapper);
                     ConvertProperty(rootDwfObject, propertyWrapper);
+                    Converted = true;
                 }
 
             form.DialogResult = DialogResult.OK;
