@@ -18,7 +18,7 @@ namespace ImportHost
             string readerPath = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../src/BIMReader/bin/Debug/net48/BIMReader.exe"));
             string pipeName = "ImportHost" + Process.GetCurrentProcess().Id;
 
-            using (var server = new NamedPipeServerStream(pipeName, PipeDirection.In, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
+            using (var server = new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
             {
                 bool onMono = Type.GetType("Mono.Runtime") != null;
                 var reader = Process.Start(new ProcessStartInfo(onMono ? "mono" : readerPath, (onMono ? Quote(readerPath) + " " : string.Empty) + "IntegratedForImport " + pipeName) { UseShellExecute = false });

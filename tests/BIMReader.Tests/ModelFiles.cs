@@ -14,10 +14,16 @@ namespace BIMReader.Tests
         /// Building > Wall (Area 10, Guid g-wall), Floor (Area 20, Guid g-floor) > Tile (Area 2);
         /// the content part uses the undeclared prefixes dwf: and eCommon:.
         /// </summary>
-        public static string Dwfx(string folder, string name, string wallArea = "10", bool withFloor = true, bool withDoor = false)
+        public static string Dwfx(string folder, string name, string wallArea = "10", bool withFloor = true, bool withDoor = false, bool withWallCopy = false)
         {
             string objects = "<dwf:Object id=\"w\" label=\"Wall\">" + Property("Area", wallArea, "Dimensions") + Property("Guid", "g-wall", "Identity") + "</dwf:Object>";
             string instances = "<Instance renderableRef=\"w\" node=\"11\"/>";
+            if (withWallCopy)
+            {
+                objects += "<dwf:Object id=\"w2\" label=\"Wall copy\">" + Property("Area", wallArea, "Dimensions") + Property("Guid", "g-wall", "Identity") + "</dwf:Object>";
+                instances += "<Instance renderableRef=\"w2\" node=\"15\"/>";
+            }
+
             if (withFloor)
             {
                 objects += "<dwf:Object id=\"f\" label=\"Floor\">" + Property("Area", "20", "Dimensions") + Property("Guid", "g-floor", "Identity")

@@ -1,0 +1,192 @@
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
+using BIMReader.PopupDialogs;
+using BIMReaderCommon;
+using BIMReaderForms.PopupDialogs;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList.Nodes;
+using Xunit;
+
+namespace BIMReader.Tests
+{
+    /// <summary>
+    /// The main window's jobs, run through BimMainForm as the program joins its controllers.
+    /// </summary>
+    public class ProgramTests
+    {
+        [Fact]
+        public void OpeningADwfxAndADwfShowsTheTreeAndTheRootTakeoff()
+        {
+            using (var harness = new FormHarness())
+            {
+                Assert.True(harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house")));
+                var tree = harness.Form.bimObjectTreeList;
+                TreeListNode root = tree.Nodes[0];
+                Assert.Equal(new[] { "Wall", "Floor" }, root.Nodes.Cast<TreeListNode>().Select(node => ((DWFObject)tree.GetDataRecordByNode(node)).Label));
+                Assert.Equal(new[] { "Area|32" }, TakeoffRows(harness));
+
+                Assert.True(harness.Form.ProcessBim(ModelFiles.Dwf(harness.Folder, "plan")));
+                var plan = (DWFObject)tree.GetDataRecordByNode(tree.Nodes[0]);
+                Assert.Equal("Window", plan.Childrens[0].Childrens[0].Label);
+                Assert.Equal(new[] { "Area|12" }, TakeoffRows(harness));
+
+                // A file that is not a package goes to the viewer alone, after its prompt.
+                using (FormHarness.Answer(FormHarness.Press("Don't display")))
+                {
+                    Assert.False(harness.Form.ProcessBim(Path.Combine(harness.Folder, "missing.dwfx")));
+                }
+
+                Assert.Equal(0, tree.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void EditingAPickedObjectsQuantityRollsUpToItsParents()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                var tree = harness.Form.bimObjectTreeList;
+                var floorNode = tree.Nodes[0].Nodes[1];
+                tree.FocusedNode = floorNode.Nodes[0];
+                Application.DoEvents();
+                Assert.Equal(new[] { "Area|2" }, TakeoffRows(harness));
+
+                var view = (GridView)harness.Field<GridControl>("takeoffGridControl").MainView;
+                view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Quantity"), "5");
+
+                var floor = (DWFObject)tree.GetDataRecordByNode(floorNode);
+                Assert.Equal(5, floor.FindInheritedProperty("Area").InternalValue);
+                Assert.Equal(35, floor.Parent.FindInheritedProperty("Area").InternalValue);
+                Assert.True(harness.Field<bool>("editsPending"));
+            }
+        }
+
+        [Fact]
+        public void ATakeoffIsSavedWithTheTypedAliasAndLoadsBack()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                var tree = harness.Form.bimObjectTreeList;
+                tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                Application.DoEvents();
+                harness.Field<TextEdit>("aliasTextBox").Text = "North wall";
+                Assert.True(harness.Field<bool>("editsPending"));
+
+                string path = Path.Combine(harness.Folder, "house.bui");
+                using (FormHarness.Answer(FormHarness.ChooseFile(path), FormHarness.Press("OK")))
+                {
+                    harness.Call("TakeoffSaveBarButtonItem_ItemClick", harness.Form, null);
+                }
+
+                Assert.False(harness.Field<bool>("editsPending"));
+                Assert.True(harness.Form.LoadTakeoff(path, true));
+                var loaded = (DWFObject)tree.GetDataRecordByNode(tree.Nodes[0]);
+                Assert.Equal("North wall", loaded.Childrens[0].Alias);
+                Assert.Equal(32, loaded.FindInheritedProperty("Area").InternalValue);
+                Assert.Equal(path, BimOptions.LoadOptions().takeoffFilenames[0]);
+
+                using (FormHarness.Answer(FormHarness.Press("Close")))
+                {
+                    Assert.False(harness.Form.LoadTakeoff(Path.Combine(harness.Folder, "gone.bui"), true));
+                }
+
+                Assert.Equal(0, tree.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void MergingARevisionMarksAddedRemovedAndChangedObjectsAndListsTheDuplicate()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                string revision = ModelFiles.Dwfx(harness.Folder, "revision", wallArea: "12", withFloor: false, withDoor: true, withWallCopy: true);
+                int duplicates = 0;
+                using (FormHarness.Answer(
+                    FormHarness.ChooseFile(revision),
+                    FormHarness.Press("Display in Design Review"),
+                    form => (duplicates = ((IList)((CustomMessageBoxForm)form).gridControl1.DataSource).Count) > 0 && FormHarness.Press("OK")(form)))
+                {
+                    harness.Call("AddRevisionBarButtonItem_ItemClick", harness.Form, null);
+                }
+
+                var tree = harness.Form.bimObjectTreeList;
+                var merged = (DWFObject)tree.GetDataRecordByNode(tree.Nodes[0]);
+                Assert.Equal("house-revision", merged.Label);
+                Assert.Equal(DwfState.Modified, merged.Childrens.Single(c => c.Label == "Wall copy").State);
+                Assert.Equal(DwfState.Added, merged.Childrens.Single(c => c.Label == "Door").State);
+                Assert.Equal(new[] { "Floor", "Tile" }, merged.Childrens.Where(c => c.State == DwfState.Removed).Select(c => c.Label).OrderBy(l => l));
+                Assert.Equal(1, duplicates);
+                Assert.Equal(12, merged.FindInheritedProperty("Area").InternalValue);
+            }
+        }
+
+        [Fact]
+        public void ConvertingUnitsScalesTheModelAndRefreshesTheTotals()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                using (FormHarness.Answer(form =>
+                {
+                    var dialog = (DwfPropertyAttributeConversionForm)form;
+                    var view = (GridView)dialog.attributeConvertGridControl.MainView;
+                    view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Convert To"), Measurement.cm2);
+                    dialog.changeButton.PerformClick();
+                    return true;
+                }))
+                {
+                    harness.Call("ConvertBarButtonItem_ItemClick", harness.Form, null);
+                }
+
+                var tree = harness.Form.bimObjectTreeList;
+                var root = (DWFObject)tree.GetDataRecordByNode(tree.Nodes[0]);
+                Assert.Equal("cm2", root.Childrens[0].FindProperty("Area").Units);
+                Assert.Equal("100000.00", root.Childrens[0].FindProperty("Area").Value);
+                Assert.Equal(new[] { "Area|320000" }, TakeoffRows(harness));
+                // The floor's own area is converted in place; its inherited total of the tile comes
+                // from the refresh that the conversion announces.
+                Assert.Equal(20000, root.Childrens[1].FindInheritedProperty("Area").InternalValue);
+                Assert.Equal("cm2", root.Childrens[1].FindInheritedProperty("Area").Units);
+            }
+        }
+
+        [Fact]
+        public void OptionsChangedInTheDialogAreSavedAndReadBack()
+        {
+            using (var harness = new FormHarness())
+            {
+                using (FormHarness.Answer(form =>
+                {
+                    var mappings = (DataTable)typeof(OptionsDialog).GetField("mappingTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    mappings.Rows.Add("Count", "Count", "each");
+                    ((ComboBoxEdit)typeof(OptionsDialog).GetField("skinComboBoxEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SelectedItem = "Office 2016 Dark";
+                    return FormHarness.Press("OK")(form);
+                }))
+                {
+                    harness.Call("OptionsButton_Click", harness.Form, System.EventArgs.Empty);
+                }
+
+                var options = BimOptions.LoadOptions();
+                Assert.Equal("Office 2016 Dark", options.Skin);
+                Assert.Equal("Office 2016 Dark", harness.Field<BimOptions>("options").Skin);
+                Assert.Equal("Count", options.GetBimReaderMapping("count").AssociatedDisplayType);
+                Assert.Equal(4, options.BimReaderMappings.Count);
+            }
+        }
+
+        private static string[] TakeoffRows(FormHarness harness)
+        {
+            var view = (GridView)harness.Field<GridControl>("takeoffGridControl").MainView;
+            return Enumerable.Range(0, 20).Select(view.GetRow).OfType<DWFProperty>().Select(p => p.Name + "|" + p.DisplayValue).ToArray();
+        }
+    }
+}
