@@ -15,7 +15,6 @@ namespace BIMReaderForms
         private readonly TextEdit aliasTextEdit;
         private readonly TextEdit idTextEdit;
         private DWFObject activeDwfObject;
-        private bool showingObject;
 
         public DwfObjectEditController(BimTreeController treeController, TextEdit nameTextEdit, TextEdit aliasTextEdit, TextEdit idTextEdit)
         {
@@ -30,17 +29,15 @@ namespace BIMReaderForms
         private void ActiveDwfObjectChanged(object sender, ActiveDwfObjectChangedEventArg e)
         {
             this.activeDwfObject = e.ActiveDwfObject;
-            this.showingObject = true;
             this.nameTextEdit.Text = this.activeDwfObject == null ? string.Empty : this.activeDwfObject.Label;
             this.aliasTextEdit.Text = this.activeDwfObject == null ? string.Empty : this.activeDwfObject.Alias;
             this.idTextEdit.Text = this.activeDwfObject == null ? string.Empty : this.activeDwfObject.Id;
-            this.showingObject = false;
         }
 
         private void AliasEditValueChanged(object sender, EventArgs e)
         {
-            // Filling the boxes for a newly active object is not an edit.
-            if (this.showingObject || this.activeDwfObject == null || this.aliasTextEdit.Text == this.activeDwfObject.Alias)
+            // Filling the boxes for a newly active object shows its own alias, so it is not an edit.
+            if (this.activeDwfObject == null || this.aliasTextEdit.Text == this.activeDwfObject.Alias)
             {
                 return;
             }

@@ -57,6 +57,7 @@ namespace BIMReader.Tests
                 tree.FocusedNode = floorNode.Nodes[0];
                 Application.DoEvents();
                 Assert.Equal(new[] { "Area|2" }, TakeoffRows(harness));
+                Assert.False(harness.Field<bool>("editsPending"));
 
                 var view = (GridView)harness.Field<GridControl>("takeoffGridControl").MainView;
                 view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Quantity"), "5");
