@@ -22,6 +22,10 @@ namespace BIMReader.Tests
             Folder = Path.Combine(Path.GetTempPath(), "bimreader-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Folder);
+            // Mono's file dialog falls back to the desktop folder when its start folder (or the
+            // last folder it kept in ~/.mono) is missing; a missing desktop leaves its Open/Save
+            // button in a message nothing answers.
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Folder);
             Form = new BimMainForm(mode);
             Form.Show();
             Application.DoEvents();
