@@ -157,16 +157,15 @@ namespace BIMReader
 
         /// <summary>
         /// This is a one-time migration, guarded by DefaultSkinUpdated. An empty skin or "Office
-        /// 2013 White" is replaced with the current default and saved. Any other user choice is
-        /// left alone, but the flag is not set, so the check runs again on the next load.
+        /// 2013 White" is replaced with the current default. Any other user choice is left alone.
+        /// Either way the flag is set and saved, so the check does not run again.
         /// </summary>
         private void UpdateDefaultSkin()
         {
             if(this.options.DefaultSkinUpdated) return;
 
-            if(!string.IsNullOrEmpty(this.options.Skin) && this.options.Skin!="Office 2013 White") return;
-
-            this.options.Skin = SkinUtility.DefaultSkinDisplayName;
+            if(string.IsNullOrEmpty(this.options.Skin) || this.options.Skin=="Office 2013 White")
+                this.options.Skin = SkinUtility.DefaultSkinDisplayName;
             this.options.DefaultSkinUpdated = true;
             BimOptions.SaveOptions(this.options);
 
@@ -338,6 +337,7 @@ namespace BIMReader
                 as DWFObject;
             node.LoadObjectChildProperties(true);
             this.bimTreeGridController.PopulateSelectedObjectProperties();
+            this.takeoffGridControl.MainView.LayoutChanged();
         }
 
         /// <summary>
@@ -676,6 +676,7 @@ namespace BIMReader
                 return;
 
             this.Clear();
+            this.bimTreeGridController.Clear();
         }
 
         private void TakeoffLoadBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)

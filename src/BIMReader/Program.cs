@@ -39,9 +39,13 @@ namespace BIMReader
 
                 try
                 {
-                    // Enum.Parse is case-sensitive and accepts numeric strings, so "1" parses even
-                    // if it names no defined member; any parse failure falls back to Standard.
+                    // Enum.Parse is case-sensitive and accepts numeric strings; a number that names
+                    // no defined member, like any parse failure, falls back to Standard.
                     _bimExecuteMode = (BimFormMode)Enum.Parse(typeof(BimFormMode), mode);
+                    if (!Enum.IsDefined(typeof(BimFormMode), _bimExecuteMode))
+                    {
+                        _bimExecuteMode = BimFormMode.Standard;
+                    }
                 }
                 catch (Exception)
                 {

@@ -135,9 +135,10 @@ namespace BIMReaderCommon
         /// <summary>
         /// Builds the inherited totals of this object and of every object below it. A child's own
         /// value counts when its type is not "Not displayed" and the child is not hidden; a child's
-        /// inherited value counts when its type is not "Not displayed". Existing inherited
-        /// properties are kept; with refresh they take the display type and units of the first
-        /// property of that name below again, and names no longer found are dropped.
+        /// inherited value counts when its type is not "Not displayed". An inherited property takes
+        /// the display type and units of the first displayed property of that name below, or of
+        /// the first one when none is displayed. Existing inherited properties are kept; with
+        /// refresh they take that type and units again, and names no longer found are dropped.
         /// </summary>
         public void LoadObjectChildProperties(bool refresh)
         {
@@ -154,6 +155,10 @@ namespace BIMReaderCommon
                         sources.Add(property.Name, property);
                         names.Add(property.Name);
                         totals.Add(property.Name, 0);
+                    }
+                    else if (sources[property.Name].InternalType == DWFProperty.NotDisplayed && property.InternalType != DWFProperty.NotDisplayed)
+                    {
+                        sources[property.Name] = property;
                     }
 
                     if (property.InternalType != DWFProperty.NotDisplayed && (property.IsInherited || child.State != DwfState.isHidden))

@@ -409,9 +409,10 @@ namespace BIMReaderForms
                     return;
                 }
 
-                // Only objects not already selected are searched, and the result replaces the
-                // viewer's selected set.
+                // The selected set is emptied first, so every object is searched, and the result
+                // replaces the viewer's selected set.
                 var baseCollection = new AdCommon.CAdUserCollectionClass();
+                adContent.set_Objects((int)AdCommon.ADOBJECTS_TYPE.ADOT_SELECTED, new AdCommon.CAdUserCollectionClass());
                 var activeIds = this.GetDesignReviewIDs(selectedDwfObject);
                 foreach (IAdObject2 adObject2 in (AdCommon.IAdUserCollection) adContent.get_Objects((int)AdCommon.ADOBJECTS_TYPE.ADOT_ALLNONSELECTED))
                 {

@@ -6,8 +6,9 @@ namespace BIMReaderForms
     public static class ExtensionMethods
     {
         /// <summary>
-        /// Maps a unit string to a measurement kind. Matching is exact and case-sensitive, and
-        /// unknown or null units give Measurement.none.
+        /// Maps a unit string to a measurement kind: the package's spelling or the Measurement
+        /// name a conversion writes. Matching is exact and case-sensitive, and unknown or null
+        /// units give Measurement.none.
         /// </summary>
         public static Measurement GetMeasurement(this DWFProperty property)
         {
@@ -44,12 +45,15 @@ namespace BIMReaderForms
                     break;
                 // Square yards are matched by "ya2", while cubic yards use "yd3".
                 case "ya2":
+                case "sqyd":
                     measure = Measurement.sqyd;
                     break;
                 case "ft2":
+                case "sqft":
                     measure = Measurement.sqft;
                     break;
                 case "in2":
+                case "sqin":
                     measure = Measurement.sqin;
                     break;
                 case "m3":
@@ -62,12 +66,15 @@ namespace BIMReaderForms
                     measure = Measurement.mm3;
                     break;
                 case "yd3":
+                case "cuyd":
                     measure = Measurement.cuyd;
                     break;
                 case "ft3":
+                case "cuft":
                     measure = Measurement.cuft;
                     break;
                 case "in3":
+                case "cuin":
                     measure = Measurement.cuin;
                     break;
                 // "each" and "count" both map to a plain count.

@@ -46,6 +46,15 @@ namespace BIMReader.Tests
         }
 
         /// <summary>
+        /// Clicks the ribbon or menu item held in the named field, as a click on it does.
+        /// </summary>
+        public void Click(string itemName)
+        {
+            typeof(DevExpress.XtraBars.BarItem).GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<DevExpress.XtraBars.BarItem>(itemName), null);
+            Application.DoEvents();
+        }
+
+        /// <summary>
         /// Answers the modal windows that open, one step a window in order, each step from within
         /// that window's own message loop; a step says whether it has dealt with the window.
         /// </summary>

@@ -51,6 +51,25 @@ namespace BIMReader.Tests
             Assert.Equal("ft2", area.Units);
             root.LoadObjectChildProperties(true);
             Assert.Equal("m2", area.Units);
+
+            // A total keeps a displayed type while any property below it of that name is displayed,
+            // though the first one is not.
+            var level = new DWFObject("6", "Level", 2);
+            level.Childrens.Add(new DWFObject("7", "Wall 1", 1));
+            level.Childrens[0].NewProperty("Area", DWFProperty.NotDisplayed, "12.5", "Dimensions", "m2");
+            level.Childrens.Add(new DWFObject("8", "Wall 2", 1));
+            level.Childrens[1].NewProperty("Area", "Area", "8", "Dimensions", "m2");
+            root.Childrens.Insert(0, level);
+            root.LoadObjectChildProperties(true);
+            Assert.Equal(new[] { "Area", "Area" }, new[] { level, root }.Select(o => o.FindInheritedProperty("Area").InternalType));
+            Assert.Equal(new[] { 8, 22.5 }, new[] { level, root }.Select(o => o.FindInheritedProperty("Area").InternalValue));
+
+            // "Not displayed" set on an inherited row, and pushed down to its children, holds.
+            level.FindInheritedProperty("Area").InternalType = DWFProperty.NotDisplayed;
+            level.Childrens[1].FindProperty("Area").InternalType = DWFProperty.NotDisplayed;
+            root.LoadObjectChildProperties(true);
+            Assert.Equal(new[] { DWFProperty.NotDisplayed, "Area" }, new[] { level, root }.Select(o => o.FindInheritedProperty("Area").InternalType));
+            Assert.Equal(14.5, area.InternalValue);
         }
 
         [Fact]

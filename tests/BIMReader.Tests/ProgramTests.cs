@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Data;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using BIMReader.PopupDialogs;
 using BIMReaderCommon;
 using BIMReaderForms.PopupDialogs;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -131,32 +133,114 @@ namespace BIMReader.Tests
         }
 
         [Fact]
+        public void AStartArgumentThatNamesNoModeStartsInStandardMode()
+        {
+            using (new FormHarness())
+            {
+                Assert.Equal(BimFormMode.Standard, StartedMode("5"));
+                Assert.Equal(BimFormMode.Integrated, StartedMode("1"));
+            }
+        }
+
+        [Fact]
+        public void NewEmptiesTheModelAndLeavesTheWindowAsItStarts()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                var tree = harness.Form.bimObjectTreeList;
+                tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                Application.DoEvents();
+                harness.Field<TextEdit>("aliasTextBox").Text = "North wall";
+
+                using (FormHarness.Answer(FormHarness.Press("Yes")))
+                {
+                    harness.Click("newBarButtonItem");
+                }
+
+                Assert.Equal(0, tree.Nodes.Count);
+                Assert.Empty(harness.Field<ListView>("bimPropertyListView").Items);
+                Assert.Empty(TakeoffRows(harness));
+                Assert.Equal(string.Empty, harness.Field<TextEdit>("aliasTextBox").Text);
+                Assert.False(harness.Field<BarButtonItem>("refreshBarButtonItem").Enabled);
+                Assert.False(harness.Field<bool>("editsPending"));
+            }
+        }
+
+        [Fact]
+        public void RefreshLeavesOutANotDisplayedFirstChildAndTheGridShowsTheNewTotal()
+        {
+            using (var harness = new FormHarness())
+            {
+                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                var tree = harness.Form.bimObjectTreeList;
+                var view = (GridView)harness.Field<GridControl>("takeoffGridControl").MainView;
+                tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                Application.DoEvents();
+                view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Display as"), DWFProperty.NotDisplayed);
+
+                string shown = null;
+                view.CustomDrawCell += (sender, e) => shown = e.Column.Caption == "Quantity" ? e.DisplayText : shown;
+                tree.FocusedNode = tree.Nodes[0];
+                Application.DoEvents();
+                Assert.Equal("32", shown);
+
+                harness.Click("refreshBarButtonItem");
+                harness.Field<GridControl>("takeoffGridControl").Update();
+                Assert.Equal("22", shown);
+                Assert.Equal("Area", ((DWFObject)tree.GetDataRecordByNode(tree.Nodes[0])).FindInheritedProperty("Area").InternalType);
+            }
+        }
+
+        [Fact]
+        public void TheActivityLogWritesA24HourTimeToAFileNamedByTheWholeDate()
+        {
+            // A zone where it is afternoon now, where a 12-hour hour differs from the 24-hour one.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            int offset = (39 - DateTime.UtcNow.Hour) % 24;
+            Environment.SetEnvironmentVariable("TZ", offset > 14 ? "Etc/GMT+" + (24 - offset) : "Etc/GMT-" + offset);
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                using (var harness = new FormHarness())
+                {
+                    // The package's undeclared prefixes are logged as they are read.
+                    harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+
+                    string file = Assert.Single(Logging.Logging.GetLogFiles());
+                    Assert.Equal("bimreader" + DateTime.Now.ToString("yyyyMMdd") + ".log", Path.GetFileName(file));
+                    Assert.StartsWith(DateTime.Now.ToString("yyyyMMdd:HH"), Logging.Logging.GetLogFileText(file));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        [Fact]
         public void ConvertingUnitsScalesTheModelAndRefreshesTheTotals()
         {
             using (var harness = new FormHarness())
             {
                 harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
-                using (FormHarness.Answer(form =>
-                {
-                    var dialog = (DwfPropertyAttributeConversionForm)form;
-                    var view = (GridView)dialog.attributeConvertGridControl.MainView;
-                    view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Convert To"), Measurement.cm2);
-                    dialog.changeButton.PerformClick();
-                    return true;
-                }))
-                {
-                    harness.Call("ConvertBarButtonItem_ItemClick", harness.Form, null);
-                }
-
                 var tree = harness.Form.bimObjectTreeList;
                 var root = (DWFObject)tree.GetDataRecordByNode(tree.Nodes[0]);
-                Assert.Equal("cm2", root.Childrens[0].FindProperty("Area").Units);
-                Assert.Equal("100000.00", root.Childrens[0].FindProperty("Area").Value);
-                Assert.Equal(new[] { "Area|320000" }, TakeoffRows(harness));
+                Convert(harness, Measurement.sqft);
+                Assert.Equal("sqft", root.Childrens[0].FindProperty("Area").Units);
+                Assert.Equal("107.64", root.Childrens[0].FindProperty("Area").Value);
+                Assert.Equal(new[] { "Area|344.45" }, TakeoffRows(harness));
                 // The floor's own area is converted in place; its inherited total of the tile comes
                 // from the refresh that the conversion announces.
-                Assert.Equal(20000, root.Childrens[1].FindInheritedProperty("Area").InternalValue);
-                Assert.Equal("cm2", root.Childrens[1].FindInheritedProperty("Area").Units);
+                Assert.Equal(21.53, root.Childrens[1].FindInheritedProperty("Area").DisplayValue);
+                Assert.Equal("sqft", root.Childrens[1].FindInheritedProperty("Area").Units);
+
+                // A unit the conversion wrote can be converted again.
+                Convert(harness, Measurement.m2);
+                Assert.Equal("m2", root.Childrens[0].FindProperty("Area").Units);
+                Assert.Equal("10.00", root.Childrens[0].FindProperty("Area").Value);
+                Assert.Equal(new[] { "Area|32" }, TakeoffRows(harness));
             }
         }
 
@@ -169,7 +253,7 @@ namespace BIMReader.Tests
                 {
                     var mappings = (DataTable)typeof(OptionsDialog).GetField("mappingTable", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                     mappings.Rows.Add("Count", "Count", "each");
-                    ((ComboBoxEdit)typeof(OptionsDialog).GetField("skinComboBoxEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SelectedItem = "Office 2016 Dark";
+                    ((ComboBoxEdit)typeof(OptionsDialog).GetField("skinComboBoxEdit", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).SelectedItem = "Office 2013 White";
                     return FormHarness.Press("OK")(form);
                 }))
                 {
@@ -177,10 +261,58 @@ namespace BIMReader.Tests
                 }
 
                 var options = BimOptions.LoadOptions();
-                Assert.Equal("Office 2016 Dark", options.Skin);
-                Assert.Equal("Office 2016 Dark", harness.Field<BimOptions>("options").Skin);
+                Assert.Equal("Office 2013 White", options.Skin);
+                Assert.Equal("Office 2013 White", harness.Field<BimOptions>("options").Skin);
                 Assert.Equal("Count", options.GetBimReaderMapping("count").AssociatedDisplayType);
                 Assert.Equal(4, options.BimReaderMappings.Count);
+
+                // The next start keeps the chosen skin; the default-skin migration ran once.
+                using (var restarted = new BimMainForm(BimFormMode.Standard))
+                {
+                    restarted.Show();
+                    Assert.Equal("Office 2013 White", BimOptions.LoadOptions().Skin);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Runs the program's entry point with the argument and answers the mode its window
+        /// started in, closing that window.
+        /// </summary>
+        private static BimFormMode StartedMode(string argument)
+        {
+            var mode = (BimFormMode)(-1);
+            var earlier = Application.OpenForms.Cast<Form>().ToList();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var started = Application.OpenForms.OfType<BimMainForm>().FirstOrDefault(form => form.Visible && !earlier.Contains(form));
+                    if (started != null)
+                    {
+                        mode = (BimFormMode)typeof(BimMainForm).GetField("mode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(started);
+                        started.Close();
+                    }
+                };
+                timer.Start();
+                typeof(BimMainForm).Assembly.EntryPoint.Invoke(null, new object[] { new[] { argument } });
+            }
+
+            return mode;
+        }
+
+        private static void Convert(FormHarness harness, Measurement target)
+        {
+            using (FormHarness.Answer(form =>
+            {
+                var dialog = (DwfPropertyAttributeConversionForm)form;
+                var view = (GridView)dialog.attributeConvertGridControl.MainView;
+                view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Convert To"), target);
+                dialog.changeButton.PerformClick();
+                return true;
+            }))
+            {
+                harness.Click("convertBarButtonItem");
             }
         }
 

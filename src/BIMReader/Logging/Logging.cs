@@ -29,8 +29,8 @@ namespace BIMReader.Logging
                 default: type = "None    "; break;
             }
 
-            // "hh" is a 12-hour hour with no AM/PM marker, so 09:05 and 21:05 both print as 0905.
-            return string.Format("{0}   {1}   {2} {3}", DateTime.Now.ToString("yyyyMMdd:hhmm"), area, type, text);
+            // "HH" is a 24-hour hour, so 21:05 prints as 2105.
+            return string.Format("{0}   {1}   {2} {3}", DateTime.Now.ToString("yyyyMMdd:HHmm"), area, type, text);
         }
 
         public static void Log(string s)
@@ -48,9 +48,9 @@ namespace BIMReader.Logging
                 string logfile = Logging.LoggingPath;
                 System.IO.Directory.CreateDirectory(logfile);
 
-                // Month and day are not zero-padded, so month 3 day 5 gives a name ending in
-                // "35.log", as do other month/day pairs whose digits join the same way.
-                string logfilestring = string.Format("bimreader{0}{1}{2}.log", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+                // Month and day are zero-padded, so each day has a name of its own: month 3 day 5
+                // gives a name ending in "0305.log".
+                string logfilestring = string.Format("bimreader{0}{1:00}{2:00}.log", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
 
                 logfile = System.IO.Path.Combine(logfile, logfilestring);
 
