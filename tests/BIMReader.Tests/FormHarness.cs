@@ -5,6 +5,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BIMReaderCommon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList.Nodes;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -43,6 +45,28 @@ namespace BIMReader.Tests
         public object Call(string name, params object[] args)
         {
             return typeof(BimMainForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args);
+        }
+
+        /// <summary>
+        /// Focuses the node in the model tree, as a click on it does.
+        /// </summary>
+        public void Pick(TreeListNode node)
+        {
+            Form.bimObjectTreeList.FocusedNode = node;
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Opens the house model and types an alias for its wall, an unsaved edit; answers the
+        /// alias box.
+        /// </summary>
+        public TextEdit TypeAWallAliasInTheHouse()
+        {
+            Form.ProcessBim(ModelFiles.Dwfx(Folder, "house"));
+            Pick(Form.bimObjectTreeList.Nodes[0].Nodes[0]);
+            var alias = Field<TextEdit>("aliasTextBox");
+            alias.Text = "North wall";
+            return alias;
         }
 
         /// <summary>

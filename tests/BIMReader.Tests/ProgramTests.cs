@@ -56,8 +56,7 @@ namespace BIMReader.Tests
                 harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
                 var tree = harness.Form.bimObjectTreeList;
                 var floorNode = tree.Nodes[0].Nodes[1];
-                tree.FocusedNode = floorNode.Nodes[0];
-                Application.DoEvents();
+                harness.Pick(floorNode.Nodes[0]);
                 Assert.Equal(new[] { "Area|2" }, TakeoffRows(harness));
                 Assert.False(harness.Field<bool>("editsPending"));
 
@@ -76,11 +75,8 @@ namespace BIMReader.Tests
         {
             using (var harness = new FormHarness())
             {
-                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                harness.TypeAWallAliasInTheHouse();
                 var tree = harness.Form.bimObjectTreeList;
-                tree.FocusedNode = tree.Nodes[0].Nodes[0];
-                Application.DoEvents();
-                harness.Field<TextEdit>("aliasTextBox").Text = "North wall";
                 Assert.True(harness.Field<bool>("editsPending"));
 
                 string path = Path.Combine(harness.Folder, "house.bui");
@@ -147,11 +143,8 @@ namespace BIMReader.Tests
         {
             using (var harness = new FormHarness())
             {
-                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
+                harness.TypeAWallAliasInTheHouse();
                 var tree = harness.Form.bimObjectTreeList;
-                tree.FocusedNode = tree.Nodes[0].Nodes[0];
-                Application.DoEvents();
-                harness.Field<TextEdit>("aliasTextBox").Text = "North wall";
 
                 using (FormHarness.Answer(FormHarness.Press("Yes")))
                 {
@@ -174,19 +167,18 @@ namespace BIMReader.Tests
             {
                 harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
                 var tree = harness.Form.bimObjectTreeList;
-                var view = (GridView)harness.Field<GridControl>("takeoffGridControl").MainView;
-                tree.FocusedNode = tree.Nodes[0].Nodes[0];
-                Application.DoEvents();
+                var grid = harness.Field<GridControl>("takeoffGridControl");
+                var view = (GridView)grid.MainView;
+                harness.Pick(tree.Nodes[0].Nodes[0]);
                 view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Display as"), DWFProperty.NotDisplayed);
 
                 string shown = null;
                 view.CustomDrawCell += (sender, e) => shown = e.Column.Caption == "Quantity" ? e.DisplayText : shown;
-                tree.FocusedNode = tree.Nodes[0];
-                Application.DoEvents();
+                harness.Pick(tree.Nodes[0]);
                 Assert.Equal("32", shown);
 
                 harness.Click("refreshBarButtonItem");
-                harness.Field<GridControl>("takeoffGridControl").Update();
+                grid.Update();
                 Assert.Equal("22", shown);
                 Assert.Equal("Area", ((DWFObject)tree.GetDataRecordByNode(tree.Nodes[0])).FindInheritedProperty("Area").InternalType);
             }

@@ -28,12 +28,12 @@ namespace BIMReader.Tests
                 var tree = harness.Form.bimObjectTreeList;
                 TreeListNode root = tree.Nodes[0], wall = root.Nodes[0], floor = root.Nodes[1], tile = floor.Nodes[0];
 
-                Pick(tree, floor);
-                Pick(tree, tile);
+                harness.Pick(floor);
+                harness.Pick(tile);
                 Assert.Equal(Ids(tree, tile), Selected(viewer));
 
-                Pick(tree, wall);
-                Pick(tree, root);
+                harness.Pick(wall);
+                harness.Pick(root);
                 Assert.Equal(Ids(tree, wall, floor, tile), Selected(viewer));
             }
         }
@@ -45,7 +45,7 @@ namespace BIMReader.Tests
             {
                 var viewer = OpenInViewer(harness);
                 var tree = harness.Form.bimObjectTreeList;
-                Pick(tree, tree.Nodes[0].Nodes[0]);
+                harness.Pick(tree.Nodes[0].Nodes[0]);
 
                 harness.Click("showHideBarButtonItem");
                 Assert.Equal(new[] { "hidden, selected", "visible", "visible" }, States(viewer));
@@ -108,11 +108,7 @@ namespace BIMReader.Tests
         {
             using (var harness = new FormHarness())
             {
-                harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
-                var tree = harness.Form.bimObjectTreeList;
-                Pick(tree, tree.Nodes[0].Nodes[0]);
-                var alias = harness.Field<TextEdit>("aliasTextBox");
-                alias.Text = "North wall";
+                var alias = harness.TypeAWallAliasInTheHouse();
 
                 using (FormHarness.Answer(FormHarness.Press("No")))
                 {
@@ -144,12 +140,6 @@ namespace BIMReader.Tests
 
             harness.Click("designReviewDisplayBarButtonItem");
             return ((Control)harness.Field<DesignReviewViewController>("viewController").DesignReviewPtr).Controls.OfType<ListView>().Single();
-        }
-
-        private static void Pick(TreeList tree, TreeListNode node)
-        {
-            tree.FocusedNode = node;
-            Application.DoEvents();
         }
 
         private static string[] Ids(TreeList tree, params TreeListNode[] nodes)
