@@ -479,10 +479,18 @@ namespace BIMReader
             // With the resolver set to null, no external DTDs or entities are fetched while the
             // takeoff file loads.
             reader.XmlResolver = null;
-            reader.Load(filename);
+            bool wellFormed = true;
+            try
+            {
+                reader.Load(filename);
+            }
+            catch (XmlException)
+            {
+                wellFormed = false;
+            }
 
             // Check it was loaded appropriately
-            if (reader.DocumentElement == null || reader.DocumentElement.Name != "root")
+            if (!wellFormed || reader.DocumentElement == null || reader.DocumentElement.Name != "root")
             {
                 XtraMessageBox.Show(
                     string.Format("The file {0} was an invalid format. Unable to load the file.", filename), 
@@ -547,7 +555,11 @@ namespace BIMReader
 
         private void PopulatePanel(PanelControl panelControl, IEnumerable<string> filenames, EventHandler labelClickHandler)
         {
-            panelControl.Controls.Clear();
+            foreach (Control label in panelControl.Controls.Cast<Control>().ToList())
+            {
+                label.Dispose();
+            }
+
             // The filename list is walked in reverse before each label is docked to the top.
             foreach(var filename in filenames.Reverse())
             {
@@ -660,14 +672,18 @@ namespace BIMReader
 
         private void ExcelExportBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var exportToExcelForm = new ExportToExcelDialog(bimTreeGridController.RootDwfNode);
-            exportToExcelForm.ShowDialog();
+            using (var exportToExcelForm = new ExportToExcelDialog(bimTreeGridController.RootDwfNode))
+            {
+                exportToExcelForm.ShowDialog();
+            }
         }
 
         private void CsvExportBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var exportToCsvForm = new ExportToCsvDialog(bimTreeGridController.RootDwfNode);
-            exportToCsvForm.ShowDialog();
+            using (var exportToCsvForm = new ExportToCsvDialog(bimTreeGridController.RootDwfNode))
+            {
+                exportToCsvForm.ShowDialog();
+            }
         }
 
         private void NewBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
@@ -820,6 +836,8 @@ namespace BIMReader
                     compareResult.LoadObjectChildProperties(true);
 
                     this.bimTreeGridController.LoadBimModel(compareResult);
+                    // The merged model is not saved anywhere yet.
+                    this.editsPending = true;
 
                     this.ShowDuplicateIgnoredMessage(duplicateObjects);
                 }
@@ -926,8 +944,10 @@ namespace BIMReader
         {
             this.applicationMenu.HidePopup();
 
-            var optionsForm = new OptionsDialog(options);
-            optionsForm.ShowDialog();
+            using (var optionsForm = new OptionsDialog(options))
+            {
+                optionsForm.ShowDialog();
+            }
         }
 
         private void ExitButton_Click(object sender, EventArgs e)
@@ -1021,8 +1041,10 @@ namespace BIMReader
 
         private void AboutBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var aboutbox = new BIMAboutBox();
-            aboutbox.ShowDialog(this);
+            using (var aboutbox = new BIMAboutBox())
+            {
+                aboutbox.ShowDialog(this);
+            }
         }
 
         private void BimTreeGridController_ActiveObjectEdited(object sender, EventArgs e)

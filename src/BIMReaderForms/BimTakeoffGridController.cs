@@ -36,6 +36,7 @@ namespace BIMReaderForms
         private DWFObject activeDwfObject;
         private GridControl takeoffGridControl;
         private GridView view;
+        private System.Drawing.Font inheritedRowFont;
                 
         /// <summary>
         /// The grid's MainView must be a GridView, because both setup and event wiring cast it
@@ -272,9 +273,10 @@ namespace BIMReaderForms
         {
             var parentObject = property.Owner;
             bool isInherited = property.IsInherited;
-            // This is the value before the edit. Parent totals are shifted by (new - prev); for
-            // example, prev 10 and new 14 add 4 to each parent total.
-            double prevValue = property.InternalValue;
+            // This is what the property added to its parents' totals before the edit, nothing while
+            // it was not displayed. Parent totals are shifted by (new - prev); for example, prev 10
+            // and new 14 add 4 to each parent total.
+            double prevValue = property.InternalType == DWFProperty.NotDisplayed ? 0 : property.InternalValue;
             if (column == displayAsCol)
             {
                 property.InternalType = (string)newValue;
@@ -360,11 +362,12 @@ namespace BIMReaderForms
             }
 
             // Updating parents properties
+            double currentValue = property.InternalType == DWFProperty.NotDisplayed ? 0 : property.InternalValue;
             var parent = parentObject.Parent;
             while (parent != null)
             {
-                // If the value did not change, no ancestor needs adjusting, so the walk stops.
-                if (prevValue == property.InternalValue)
+                // If what it adds did not change, no ancestor needs adjusting, so the walk stops.
+                if (prevValue == currentValue)
                 {
                     break;
                 }
@@ -372,7 +375,7 @@ namespace BIMReaderForms
                 var parentProperty = parent.FindInheritedProperty(property.Name);
                 if (parentProperty != null)
                 {
-                    parentProperty.InternalValue = parentProperty.InternalValue - prevValue + property.InternalValue;
+                    parentProperty.InternalValue = parentProperty.InternalValue - prevValue + currentValue;
                 }
 
                 parent = parent.Parent;
@@ -404,7 +407,7 @@ namespace BIMReaderForms
             // RowsInfo is treated as not selected.
             if ((e.RowHandle >= viewInfo.RowsInfo.Count || viewInfo.RowsInfo[e.RowHandle].State != DevExpress.Utils.Drawing.ObjectState.Selected) && property.IsInherited)
             {
-                e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Italic);
+                e.Appearance.Font = inheritedRowFont ?? (inheritedRowFont = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Italic));
 
             }
         }

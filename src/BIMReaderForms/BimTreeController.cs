@@ -28,6 +28,10 @@ namespace BIMReaderForms
         private readonly PopupMenu contextMenu;
         private readonly BarManager barManager;
         private DWFObject activeDwfObject;
+
+        // Set while SelectedDwfNodes selects several nodes, so a focus change does not make the
+        // focused node the only selected one.
+        private bool selectingDwfNodes;
         [field: NonSerialized]
         public event EventHandler<ActiveDwfObjectChangedEventArg> ActiveDwfObjectChanged;
 
@@ -72,10 +76,12 @@ namespace BIMReaderForms
         {
             bimTreeList.BeginUpdate();
             bimTreeList.Selection.Clear();
+            selectingDwfNodes = true;
             foreach (var id in dwfId)
             {
                 SelectNodeInTree(id, bimTreeList.Nodes);
             }
+            selectingDwfNodes = false;
             bimTreeList.EndUpdate();
         }
 
@@ -209,7 +215,8 @@ namespace BIMReaderForms
         {
             if (e.Node == dataSourceObject)
             {
-                e.Children = new BindingList<DWFObject>(new List<DWFObject> { RootDwfNode });
+                // With no model loaded, the placeholder has no children, so no empty root row is made.
+                e.Children = new BindingList<DWFObject>(RootDwfNode == null ? new List<DWFObject>() : new List<DWFObject> { RootDwfNode });
                 return;
             }
             var dwfObject = e.Node as DWFObject;
@@ -292,7 +299,7 @@ namespace BIMReaderForms
             {
                 activeDwfObject.PropertyValueChanged += ActiveDwfObject_PropertyValueChanged;
             }
-            if (treeList.FocusedNode != null && activeDwfObject != null)
+            if (treeList.FocusedNode != null && activeDwfObject != null && !selectingDwfNodes)
             {
                 treeList.Selection.Set(treeList.FocusedNode);
             }

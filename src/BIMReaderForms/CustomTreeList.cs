@@ -132,9 +132,10 @@ namespace BIMReaderForms
                     e.Appearance.DrawString(e.Cache, e.CellText, new Rectangle(e.Bounds.X + 5, e.Bounds.Y, e.Bounds.Width - 10, e.Bounds.Height));
                 }
 
-                pn = new Pen(new SolidBrush(Color.Black), 2);
+                pn = new Pen(Color.Black, 2);
 
                 e.Graphics.DrawRectangle(pn, rect);
+                pn.Dispose();
                 // Handled stops the default painter from drawing over the custom frame.
                 e.Handled = true;
             }
@@ -418,7 +419,7 @@ namespace BIMReaderForms
             {
                 Point p = new Point(e.X, e.Y);
                 TreeListHitInfo hi2 = this.CalcHitInfo(p);
-                if (hi2.Column != null)
+                if (hi2.Column != null && hi2.Column.VisibleIndex == 0)
                 {
                     hi2.Column.OptionsColumn.AllowSort = true;
                     ColumnInfo ci = this.ViewInfo.ColumnsInfo[hi2.Column];
@@ -439,6 +440,7 @@ namespace BIMReaderForms
 
                 LayoutColumns();
                 this.isIndicatorBeingResized = false;
+                treeGridGraphics.Dispose();
 
                 EventHandlerExtensions.Raise(NodeIndicatorWidthChanged, this, new System.EventArgs());
             }

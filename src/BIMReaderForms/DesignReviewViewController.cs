@@ -209,8 +209,9 @@ namespace BIMReaderForms
                 AxExpressViewerDll.AxCExpressViewerControl axCExpressViewerControl1 = this.DesignReviewPtr as AxExpressViewerDll.AxCExpressViewerControl;
                 try
                 {
-                    //Do not set the sourcepath to the same path as this will cause the viewer to crash
-                    if (axCExpressViewerControl1.Visible && axCExpressViewerControl1.SourcePath != filename)
+                    //Do not set the sourcepath to the same path as this will cause the viewer to crash, so the
+                    //path already shown is cleared first
+                    if (axCExpressViewerControl1.Visible && axCExpressViewerControl1.SourcePath == filename)
                     {
                         axCExpressViewerControl1.SourcePath = "";
                     }
@@ -219,15 +220,17 @@ namespace BIMReaderForms
                     {
                         //Design Review needs to have the file open to be able to read it.  We have lost the link to the file and 
                         //so we need to allow the user to set the path for the matched file
-                        DesignReviewNewFileLinkDialog designReviewNewFileLink = new DesignReviewNewFileLinkDialog();
-                        designReviewNewFileLink.Filename = filename;
-                        if (designReviewNewFileLink.ShowDialog() == DialogResult.Cancel)
+                        using (DesignReviewNewFileLinkDialog designReviewNewFileLink = new DesignReviewNewFileLinkDialog())
                         {
-                            return;
-                        }
-                        else
-                        {
-                            filename = designReviewNewFileLink.Filename;
+                            designReviewNewFileLink.Filename = filename;
+                            if (designReviewNewFileLink.ShowDialog() == DialogResult.Cancel)
+                            {
+                                return;
+                            }
+                            else
+                            {
+                                filename = designReviewNewFileLink.Filename;
+                            }
                         }
                     }
                     else
@@ -368,6 +371,20 @@ namespace BIMReaderForms
             }
             catch
             {
+            }
+            finally
+            {
+                if (adContent != null){
+                    ComTypes.ReleaseComObject(adContent);
+                }
+
+                if (viewSection != null){
+                    ComTypes.ReleaseComObject(viewSection);
+                }
+
+                if (compositeViewer != null){
+                    ComTypes.ReleaseComObject(compositeViewer);
+                }
             }
 
             return result;
@@ -521,7 +538,15 @@ namespace BIMReaderForms
                 using (var g = Graphics.FromImage(bmp))
                 {
                     g.CopyFromScreen(new Point(r.Left, r.Top), Point.Empty, r.Size);
-                    bmp.Save(@"C:\temp\testImage.png", System.Drawing.Imaging.ImageFormat.Png);
+                }
+
+                // The image is saved where the user chooses, after the screen has been copied.
+                using (var saveFileDialog = new SaveFileDialog { Filter = "png files (*.png)|*.png" })
+                {
+                    if (saveFileDialog.ShowDialog(this.form) == DialogResult.OK)
+                    {
+                        bmp.Save(saveFileDialog.FileName, System.Drawing.Imaging.ImageFormat.Png);
+                    }
                 }
             }
         }

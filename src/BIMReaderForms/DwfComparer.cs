@@ -35,8 +35,8 @@ namespace BIMReaderForms
         /// </summary>
         private void CreateObjectIdMapping(DWFObject sourceNode, Hashtable mapping, HashSet<string> visualEntityIds, Dictionary<DWFObject, int> removedChildrenCount)
         {
-            // The index advances only when a node is kept. A removed duplicate shifts the next
-            // sibling into slot i.
+            // The index advances past each node kept. A removed duplicate shifts the next sibling
+            // into slot i.
             for (int i = 0; i < sourceNode.Childrens.Count;)
             {
                 DWFObject childBimData = sourceNode.Childrens[i];
@@ -61,6 +61,9 @@ namespace BIMReaderForms
                         mapping[id] = childBimData;
                         this.UpdateDuplicatedObjectCount(removedChildrenCount, original.Parent);
                         original.Parent.Childrens.Remove(original);
+                        // The original may have been an earlier sibling, which moves this node back
+                        // one slot.
+                        i = sourceNode.Childrens.IndexOf(childBimData) + 1;
                     }
                     else
                     {
@@ -198,6 +201,7 @@ namespace BIMReaderForms
 
         private void DoCompare(Hashtable sourceObjectMapping, Hashtable revisedObjectMapping, DWFObject revisedObject)
         {
+            var attachedAncestors = new HashSet<DWFObject>();
             foreach (DictionaryEntry entry in sourceObjectMapping)
             {
                 DWFObject sourceObject = (DWFObject)entry.Value;
@@ -218,6 +222,12 @@ namespace BIMReaderForms
 
                         sourceObject.State = DwfState.Removed;
                         sourceObject = sourceObject.Parent;
+                    }
+
+                    // A removed ancestor reached from several removed descendants is attached once.
+                    if (addedToExistingParent && !attachedAncestors.Add(sourceObject))
+                    {
+                        continue;
                     }
 
                     DWFObject cloned = sourceObject.Clone();

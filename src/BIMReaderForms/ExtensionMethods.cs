@@ -43,7 +43,8 @@ namespace BIMReaderForms
                 case "mm2":
                     measure = Measurement.mm2;
                     break;
-                // Square yards are matched by "ya2", while cubic yards use "yd3".
+                // Square yards are matched by "yd2" or "ya2"; cubic yards use "yd3".
+                case "yd2":
                 case "ya2":
                 case "sqyd":
                     measure = Measurement.sqyd;

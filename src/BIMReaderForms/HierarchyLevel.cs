@@ -118,9 +118,7 @@ namespace BIMReaderForms
             DWFProperty property = dwfObject.Properties[i];
             if ( property.ShouldBeDisplayed )
             {
-              // These property lines are added under LineItem but are created with the owner's
-              // line as their parent.
-              LineItem.Children.Add( ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, property.InternalValue, property.Units, property.InternalRate, property.InternalMarkupPct, property.InternalTotal ) );
+              LineItem.Children.Add( ReportLineItem.CreateNode( LineItem, dwfObject.Alias, property.InternalValue, property.Units, property.InternalRate, property.InternalMarkupPct, property.InternalTotal ) );
             }
           }
         }

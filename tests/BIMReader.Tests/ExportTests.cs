@@ -111,7 +111,7 @@ namespace BIMReader.Tests
             var walls = new DwfExportDataFormat(root).GetExportData(false, true).Children.Single().Children[0];
             Assert.Equal(new[] { "Wall 1", "Wall 2" }, walls.Children.Select(line => line.Name));
             Assert.Equal(new[] { "Wall 1 10 m2", "Wall 1 3 m3" }, walls.Children[0].Children.Select(line => line.Name + " " + line.Value + " " + line.Units));
-            Assert.All(walls.Children[0].Children, line => Assert.True(line.IsDetail));
+            Assert.All(walls.Children[0].Children, line => Assert.True(line.IsDetail && line.Parent == walls.Children[0]));
 
             var plain = new DWFObject("0", "Model", 0);
             Add(Add(plain, "Walls"), "Wall").NewProperty("Area", DWFProperty.NotDisplayed, "10", "Dimensions", "m2");

@@ -67,6 +67,11 @@ namespace BIMReader.Tests
                 Assert.Equal(5, floor.FindInheritedProperty("Area").InternalValue);
                 Assert.Equal(35, floor.Parent.FindInheritedProperty("Area").InternalValue);
                 Assert.True(harness.Field<bool>("editsPending"));
+
+                // An own quantity that is no longer displayed leaves its parents' totals.
+                view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Display as"), DWFProperty.NotDisplayed);
+                Assert.Equal(0, floor.FindInheritedProperty("Area").InternalValue);
+                Assert.Equal(30, floor.Parent.FindInheritedProperty("Area").InternalValue);
             }
         }
 
@@ -98,6 +103,13 @@ namespace BIMReader.Tests
                 }
 
                 Assert.Equal(0, tree.Nodes.Count);
+
+                string broken = Path.Combine(harness.Folder, "broken.bui");
+                File.WriteAllText(broken, "<root><object>");
+                using (FormHarness.Answer(FormHarness.Press("OK")))
+                {
+                    Assert.False(harness.Form.LoadTakeoff(broken, true));
+                }
             }
         }
 
@@ -125,6 +137,7 @@ namespace BIMReader.Tests
                 Assert.Equal(new[] { "Floor", "Tile" }, merged.Childrens.Where(c => c.State == DwfState.Removed).Select(c => c.Label).OrderBy(l => l));
                 Assert.Equal(1, duplicates);
                 Assert.Equal(12, merged.FindInheritedProperty("Area").InternalValue);
+                Assert.True(harness.Field<bool>("editsPending"));
             }
         }
 
@@ -169,8 +182,8 @@ namespace BIMReader.Tests
                 var tree = harness.Form.bimObjectTreeList;
                 var grid = harness.Field<GridControl>("takeoffGridControl");
                 var view = (GridView)grid.MainView;
-                harness.Pick(tree.Nodes[0].Nodes[0]);
-                view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Display as"), DWFProperty.NotDisplayed);
+                // Changed in the model itself, so only Refresh brings the totals up to date.
+                ((DWFObject)tree.GetDataRecordByNode(tree.Nodes[0].Nodes[0])).FindProperty("Area").InternalType = DWFProperty.NotDisplayed;
 
                 string shown = null;
                 view.CustomDrawCell += (sender, e) => shown = e.Column.Caption == "Quantity" ? e.DisplayText : shown;
@@ -299,7 +312,10 @@ namespace BIMReader.Tests
             {
                 var dialog = (DwfPropertyAttributeConversionForm)form;
                 var view = (GridView)dialog.attributeConvertGridControl.MainView;
-                view.SetRowCellValue(0, view.Columns.Single(column => column.Caption == "Convert To"), target);
+                var convertTo = view.Columns.Single(column => column.Caption == "Convert To");
+                // A cleared cell is no choice.
+                view.SetRowCellValue(0, convertTo, null);
+                view.SetRowCellValue(0, convertTo, target);
                 dialog.changeButton.PerformClick();
                 return true;
             }))

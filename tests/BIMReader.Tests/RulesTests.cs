@@ -51,15 +51,20 @@ namespace BIMReader.Tests
             var source = new DWFObject("root", "A", 0);
             var a = Add(source, "a1", "a", "Guid", "g-a", "Area", "1");
             Add(a, "child", "child");
-            Add(source, "b", "b", "Extra", "x");
+            // A removed object whose children are removed too.
+            var room = Add(Add(source, "b", "b", "Extra", "x"), "room", "room");
+            Add(room, "r1", "r1");
+            Add(room, "r2", "r2");
             var revision = new DWFObject("root", "B", 0);
             var revisedA = Add(revision, "a9", "a", "Guid", "g-a", "Area", "2");
-            Add(revision, "b", "b");
+            // A later duplicate that is drawn wins over an earlier one under another parent.
+            Add(revisedA, "x", "x");
+            Add(Add(revision, "b", "b"), "x", "x copy").DesignReviewId = "drawn-x";
             Add(revision, "c", "c");
             Add(revision, "c", "c twin");
 
             Dictionary<DWFObject, int> duplicates;
-            var merged = new DwfComparer(source, revision, new HashSet<string>(), new HashSet<string>()).Compare(out duplicates);
+            var merged = new DwfComparer(source, revision, new HashSet<string>(), new HashSet<string> { "drawn-x" }).Compare(out duplicates);
 
             Assert.Equal("A-B", merged.Label);
             var mergedA = merged.Childrens[0];
@@ -68,8 +73,10 @@ namespace BIMReader.Tests
             Assert.Equal(DwfState.Removed, mergedA.Childrens.Single().State);
             Assert.Null(mergedA.Childrens[0].DesignReviewId);
             Assert.Equal(DwfState.Modified, merged.Childrens[1].State);
+            Assert.Equal(new object[] { "x copy", DwfState.Added, "room", DwfState.Removed }, merged.Childrens[1].Childrens.SelectMany(c => new object[] { c.Label, c.State }));
             Assert.Equal(DwfState.Added, merged.Childrens.Single(c => c.Label == "c").State);
-            Assert.Equal(1, duplicates[merged]);
+            Assert.Equal(new[] { 1, 1 }, new[] { duplicates[merged], duplicates[mergedA] });
+            Assert.Equal(2, duplicates.Count);
             Assert.Equal(DwfState.normal, revisedA.State);
         }
 
@@ -84,6 +91,7 @@ namespace BIMReader.Tests
             Assert.Null(chart.GetConvertor(Measurement.m, Measurement.m2));
             Assert.Null(chart.GetConvertor(Measurement.count, Measurement.count));
             Assert.Equal(Measurement.sqyd, new DWFProperty("A", "Area", "1", "", "ya2").GetMeasurement());
+            Assert.Equal(Measurement.sqyd, new DWFProperty("A", "Area", "1", "", "yd2").GetMeasurement());
         }
 
         [Fact]

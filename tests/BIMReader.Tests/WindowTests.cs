@@ -59,6 +59,11 @@ namespace BIMReader.Tests
                 viewer.Items[2].Selected = true;
                 Application.DoEvents();
                 Assert.Same(tree.Nodes[0].Nodes[1].Nodes[0], tree.FocusedNode);
+
+                // A pick of several objects there selects each of them in the tree.
+                viewer.Items[0].Selected = true;
+                Application.DoEvents();
+                Assert.True(tree.Selection.Count == 2 && tree.Selection.Contains(tree.Nodes[0].Nodes[0]));
             }
         }
 

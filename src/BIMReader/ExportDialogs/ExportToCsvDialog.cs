@@ -108,12 +108,14 @@ namespace BIMReader.ExportDialogs
 
         private void fileLocatorButton_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog filePathDialog = new FolderBrowserDialog();
-            filePathDialog.SelectedPath = this.directoryTextBox.Text;
-            // Shown with the dialog's owner as parent; the text box changes only on OK.
-            if (filePathDialog.ShowDialog(base.Owner) == DialogResult.OK)
+            using (FolderBrowserDialog filePathDialog = new FolderBrowserDialog())
             {
-                this.directoryTextBox.Text = filePathDialog.SelectedPath;
+                filePathDialog.SelectedPath = this.directoryTextBox.Text;
+                // Shown with the dialog's owner as parent; the text box changes only on OK.
+                if (filePathDialog.ShowDialog(base.Owner) == DialogResult.OK)
+                {
+                    this.directoryTextBox.Text = filePathDialog.SelectedPath;
+                }
             }
         }
 

@@ -66,10 +66,14 @@ namespace BIMReader.Logging
                     writer = new System.IO.StreamWriter(logfile, true);
                 }
 
-                writer.WriteLine(Logging.FormatLogLine(level, area, s));
-                writer.Flush();
-                writer.Close();
-                writer.Dispose();
+                // The writer is disposed even when the write fails, so the file is not left open.
+                using (writer)
+                {
+                    writer.WriteLine(Logging.FormatLogLine(level, area, s));
+                    writer.Flush();
+                    writer.Close();
+                }
+
                 writer = null;
             }
             catch (Exception) { }

@@ -46,16 +46,18 @@ namespace BIMReader.PopupDialogs
 
         private void fileLocatorButton_Click(object sender, EventArgs e)
         {
-            var dlg = new OpenFileDialog();
-            dlg.Filter = "bim files (*.dwf;*.dwfx)|*.dwf;*.dwfx|dwfx files (*.dwfx)|*.dwfx|dwf files (*.dwf)|*.dwf|All files (*.*)|*.*";
-
-            if (dlg.ShowDialog() != DialogResult.OK)
+            using (var dlg = new OpenFileDialog())
             {
-                return;
+                dlg.Filter = "bim files (*.dwf;*.dwfx)|*.dwf;*.dwfx|dwfx files (*.dwfx)|*.dwfx|dwf files (*.dwf)|*.dwf|All files (*.*)|*.*";
+
+                if (dlg.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                // Lets the closing file dialog repaint the window before the text box changes.
+                Application.DoEvents();
+                Filename = dlg.FileName;
             }
-            // Lets the closing file dialog repaint the window before the text box changes.
-            Application.DoEvents();
-            Filename = dlg.FileName;
         }
     }
 }

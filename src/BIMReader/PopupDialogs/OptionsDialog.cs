@@ -254,31 +254,35 @@ namespace BIMReader.PopupDialogs
 
         private void fileLocatorButton_Click(object sender, EventArgs e)
         {
-            var diag = new OpenFileDialog();
-            diag.ValidateNames = true;
-            diag.CheckFileExists = false;
-            diag.CheckPathExists = true;
-            // An open-file dialog serves as a folder picker: the file need not exist, a
-            // placeholder name is given, and only the folder part of the chosen path is kept.
-            diag.FileName = "Folder Selection.";
-
-            if (diag.ShowDialog(this.Owner) == DialogResult.OK)
+            using (var diag = new OpenFileDialog())
             {
-                this.projectDirectoryTextEdit.Text = Path.GetDirectoryName(diag.FileName);
+                diag.ValidateNames = true;
+                diag.CheckFileExists = false;
+                diag.CheckPathExists = true;
+                // An open-file dialog serves as a folder picker: the file need not exist, a
+                // placeholder name is given, and only the folder part of the chosen path is kept.
+                diag.FileName = "Folder Selection.";
+
+                if (diag.ShowDialog(this.Owner) == DialogResult.OK)
+                {
+                    this.projectDirectoryTextEdit.Text = Path.GetDirectoryName(diag.FileName);
+                }
             }
         }
 
         private void fileLocatorTakeoffButton_Click(object sender, EventArgs e)
         {
-            var diag = new OpenFileDialog();
-            diag.ValidateNames = true;
-            diag.CheckFileExists = false;
-            diag.CheckPathExists = true;
-            diag.FileName = "Folder Selection.";
-
-            if (diag.ShowDialog(this.Owner) == DialogResult.OK)
+            using (var diag = new OpenFileDialog())
             {
-                this.takeoffDirectoryTextEdit.Text = Path.GetDirectoryName(diag.FileName);
+                diag.ValidateNames = true;
+                diag.CheckFileExists = false;
+                diag.CheckPathExists = true;
+                diag.FileName = "Folder Selection.";
+
+                if (diag.ShowDialog(this.Owner) == DialogResult.OK)
+                {
+                    this.takeoffDirectoryTextEdit.Text = Path.GetDirectoryName(diag.FileName);
+                }
             }
         }
 

@@ -67,6 +67,7 @@ namespace BIMReaderForms.Controllers
             // model before the constructor returns.
             form.ShowDialog();
             gridControl.MainView.LayoutChanged();
+            form.Dispose();
         }
 
         /// <summary>
@@ -189,8 +190,8 @@ namespace BIMReaderForms.Controllers
                 if (e.Column == attributeConvertToColumn)
                 {
                     // The incoming value may be an enum member or its text, so it is parsed back
-                    // from its string form.
-                    var convertToMeas = (Measurement) Enum.Parse(typeof(Measurement), e.Value.ToString());
+                    // from its string form; a cleared cell is none.
+                    var convertToMeas = (Measurement) Enum.Parse(typeof(Measurement), (e.Value ?? Measurement.none).ToString());
                     ((PropertyWrapper) e.Row).ConvertToMeasurement = convertToMeas;
                 }
                 else if (e.Column == attributeUnitColumn)
@@ -334,9 +335,9 @@ namespace BIMReaderForms.Controllers
 
             if (propertyAttributeGridView.FocusedColumn == attributeConvertToColumn)
             {
-                // Units whose dimension bits are zero have no compatible target, so their editor
-                // never opens.
-                if ((wrapper.CurrentMeasurement & (Measurement) 3) == 0) e.Cancel = true;
+                // Units whose dimension bits are zero have no compatible target, and count and not
+                // displayed rows are not converted, so their editor never opens.
+                if ((wrapper.CurrentMeasurement & (Measurement) 3) == 0 || wrapper.InternalType == "BIM_Count" || wrapper.InternalType == "Not displayed") e.Cancel = true;
             }
             else
             {
