@@ -27,9 +27,9 @@ namespace BIMReader
         internal DevExpress.XtraBars.BarButtonItem mergeBarButtonItem;
         internal DevExpress.XtraBars.BarButtonItem designReviewResetPathBarButtonItem;
         internal DevExpress.XtraBars.BarButtonItem screenshotBarButtonItem;
-        internal DevExpress.XtraBars.BarButtonItem bt2BarButtonItem;
-        internal DevExpress.XtraBars.BarButtonItem bt2CancelBarButtonItem;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup bt2RibbonPageGroup;
+        internal DevExpress.XtraBars.BarButtonItem returnToCubitBarButtonItem;
+        internal DevExpress.XtraBars.BarButtonItem cubitCancelBarButtonItem;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup cubitRibbonPageGroup;
         internal DevExpress.XtraBars.BarButtonItem convertBarButtonItem;
         private DevExpress.XtraBars.BarManager barManager;
         private DevExpress.XtraBars.Bar bar3;
@@ -214,8 +214,8 @@ namespace BIMReader
             this.refreshBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.designReviewResetPathBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.screenshotBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
-            this.bt2BarButtonItem = new DevExpress.XtraBars.BarButtonItem();
-            this.bt2CancelBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
+            this.returnToCubitBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
+            this.cubitCancelBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.convertBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.aboutBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.modelBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
@@ -224,7 +224,7 @@ namespace BIMReader
             this.newQuickAccessBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.takeoffSaveQuickAccessBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.homeRibbonPage = new DevExpress.XtraBars.Ribbon.RibbonPage();
-            this.bt2RibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
+            this.cubitRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.designReviewRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.homeDataRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             this.panesRibbonPageGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
@@ -609,8 +609,8 @@ namespace BIMReader
             this.mergeBarButtonItem,
             this.designReviewResetPathBarButtonItem,
             this.screenshotBarButtonItem,
-            this.bt2BarButtonItem,
-            this.bt2CancelBarButtonItem,
+            this.returnToCubitBarButtonItem,
+            this.cubitCancelBarButtonItem,
             this.convertBarButtonItem,
             this.bimInsertPlanBarButtonItem,
             this.takeoffOpenBarButtonItem,
@@ -915,23 +915,23 @@ namespace BIMReader
             this.screenshotBarButtonItem.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
             this.screenshotBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.DesignReviewScreenshotBarButtonItem_ItemClick);
             // 
-            // bt2BarButtonItem
+            // returnToCubitBarButtonItem
             // 
-            this.bt2BarButtonItem.Caption = "Return to Cubit";
-            this.bt2BarButtonItem.Glyph = global::BIMReaderForms.Properties.Resources.Result_Return_16;
-            this.bt2BarButtonItem.Id = 34;
-            this.bt2BarButtonItem.LargeGlyph = global::BIMReaderForms.Properties.Resources.Result_Return_32;
-            this.bt2BarButtonItem.Name = "bt2BarButtonItem";
-            this.bt2BarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.BT2BarButtonItem_ItemClick);
+            this.returnToCubitBarButtonItem.Caption = "Return to Cubit";
+            this.returnToCubitBarButtonItem.Glyph = global::BIMReaderForms.Properties.Resources.Result_Return_16;
+            this.returnToCubitBarButtonItem.Id = 34;
+            this.returnToCubitBarButtonItem.LargeGlyph = global::BIMReaderForms.Properties.Resources.Result_Return_32;
+            this.returnToCubitBarButtonItem.Name = "returnToCubitBarButtonItem";
+            this.returnToCubitBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.ReturnToCubitBarButtonItem_ItemClick);
             // 
-            // bt2CancelBarButtonItem
+            // cubitCancelBarButtonItem
             // 
-            this.bt2CancelBarButtonItem.Caption = "Cancel";
-            this.bt2CancelBarButtonItem.Glyph = global::BIMReaderForms.Properties.Resources.Result_Cancel_16;
-            this.bt2CancelBarButtonItem.Id = 35;
-            this.bt2CancelBarButtonItem.LargeGlyph = global::BIMReaderForms.Properties.Resources.Result_Cancel_32;
-            this.bt2CancelBarButtonItem.Name = "bt2CancelBarButtonItem";
-            this.bt2CancelBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.BT2CancelBarButtonItem_ItemClick);
+            this.cubitCancelBarButtonItem.Caption = "Cancel";
+            this.cubitCancelBarButtonItem.Glyph = global::BIMReaderForms.Properties.Resources.Result_Cancel_16;
+            this.cubitCancelBarButtonItem.Id = 35;
+            this.cubitCancelBarButtonItem.LargeGlyph = global::BIMReaderForms.Properties.Resources.Result_Cancel_32;
+            this.cubitCancelBarButtonItem.Name = "cubitCancelBarButtonItem";
+            this.cubitCancelBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.CubitCancelBarButtonItem_ItemClick);
             // 
             // convertBarButtonItem
             // 
@@ -1000,7 +1000,7 @@ namespace BIMReader
             // homeRibbonPage
             // 
             this.homeRibbonPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
-            this.bt2RibbonPageGroup,
+            this.cubitRibbonPageGroup,
             this.designReviewRibbonPageGroup,
             this.homeDataRibbonPageGroup,
             this.panesRibbonPageGroup});
@@ -1008,13 +1008,13 @@ namespace BIMReader
             this.homeRibbonPage.Text = "Home";
             this.homeRibbonPage.Visible = false;
             // 
-            // bt2RibbonPageGroup
+            // cubitRibbonPageGroup
             // 
-            this.bt2RibbonPageGroup.ItemLinks.Add(this.bt2BarButtonItem);
-            this.bt2RibbonPageGroup.ItemLinks.Add(this.bt2CancelBarButtonItem);
-            this.bt2RibbonPageGroup.Name = "bt2RibbonPageGroup";
-            this.bt2RibbonPageGroup.ShowCaptionButton = false;
-            this.bt2RibbonPageGroup.Text = "Cubit";
+            this.cubitRibbonPageGroup.ItemLinks.Add(this.returnToCubitBarButtonItem);
+            this.cubitRibbonPageGroup.ItemLinks.Add(this.cubitCancelBarButtonItem);
+            this.cubitRibbonPageGroup.Name = "cubitRibbonPageGroup";
+            this.cubitRibbonPageGroup.ShowCaptionButton = false;
+            this.cubitRibbonPageGroup.Text = "Cubit";
             // 
             // designReviewRibbonPageGroup
             // 

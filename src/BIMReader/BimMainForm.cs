@@ -273,18 +273,18 @@ namespace BIMReader
             switch (this.mode)
             {
                 case BimFormMode.Integrated:
-                    bt2RibbonPageGroup.Visible = false;
+                    cubitRibbonPageGroup.Visible = false;
                     homeDataRibbonPageGroup.Visible = false;
                     exitButton.Visible = false;
                     break;
                 case BimFormMode.IntegratedForImport:
-                    bt2RibbonPageGroup.Visible = true;
+                    cubitRibbonPageGroup.Visible = true;
                     homeDataRibbonPageGroup.Visible = true;
                     exitButton.Visible = false;
                     break;
                 // Standard mode leaves exitButton at its designer setting and does not change it.
                 case BimFormMode.Standard:
-                    bt2RibbonPageGroup.Visible = false;
+                    cubitRibbonPageGroup.Visible = false;
                     homeDataRibbonPageGroup.Visible = true;
                     break;
                 default:
@@ -966,7 +966,7 @@ namespace BIMReader
             }
         }
 
-        private void BT2BarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        private void ReturnToCubitBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             var newTreeRoot = this.bimTreeGridController.RootDwfNode;
 
@@ -979,7 +979,7 @@ namespace BIMReader
             this.Close();
         }
 
-        private void BT2CancelBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
+        private void CubitCancelBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
             this.Close();
         }

@@ -24,7 +24,7 @@ namespace BIMReader.Tests
             using (var server = new NamedPipeServerStream(pipeName, PipeDirection.InOut))
             using (var harness = new FormHarness(BimFormMode.IntegratedForImport))
             {
-                Assert.True(harness.Field<RibbonPageGroup>("bt2RibbonPageGroup").Visible);
+                Assert.True(harness.Field<RibbonPageGroup>("cubitRibbonPageGroup").Visible);
                 harness.Form.ProcessBim(ModelFiles.Dwfx(harness.Folder, "house"));
                 var sent = harness.Field<BimTreeController>("bimTreeGridController").RootDwfNode;
                 var received = Task.Run(() =>
@@ -38,7 +38,7 @@ namespace BIMReader.Tests
 
                 // Attached as Main attaches it.
                 harness.Form.SendToCubit += (EventHandler<EventArgs<DWFObject>>)Delegate.CreateDelegate(typeof(EventHandler<EventArgs<DWFObject>>), program.GetMethod("MainFormOnSendToCubit", BindingFlags.Static | BindingFlags.NonPublic));
-                harness.Call("BT2BarButtonItem_ItemClick", harness.Form, null);
+                harness.Call("ReturnToCubitBarButtonItem_ItemClick", harness.Form, null);
 
                 ModelTests.AssertSameTree(sent, received.Result);
                 Assert.False(harness.Form.Visible);

@@ -95,7 +95,7 @@ namespace BIMReader.Tests
             using (var harness = new FormHarness(BimFormMode.Integrated))
             {
                 Assert.False(harness.Field<RibbonPageGroup>("homeDataRibbonPageGroup").Visible);
-                Assert.False(harness.Field<RibbonPageGroup>("bt2RibbonPageGroup").Visible);
+                Assert.False(harness.Field<RibbonPageGroup>("cubitRibbonPageGroup").Visible);
 
                 var menu = harness.Field<ApplicationMenu>("applicationMenu");
                 typeof(ApplicationMenu).GetMethod("Show", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { harness.Form, Point.Empty });
