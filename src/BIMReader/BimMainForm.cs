@@ -29,9 +29,6 @@ using Galretia.SkinUtilities;
 using WindowsTaskDialog;
 
 using DevGridView=DevExpress.XtraGrid.Views.Grid.GridView;
-using DevFormStartPosition=System.Windows.Forms.FormStartPosition;
-using DevDialogResult=System.Windows.Forms.DialogResult;
-using DevDockStyle=System.Windows.Forms.DockStyle;
 using DevPadding=DevExpress.XtraLayout.Utils.Padding;
 using DevForm=DevExpress.XtraEditors.XtraForm;
 
@@ -296,7 +293,7 @@ namespace BIMReader
         {
             // Declining the prompt leaves the current model and its unsaved edits untouched.
             // Accepting discards them.
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             this.LoadBim(e.Item.Caption);
@@ -304,7 +301,7 @@ namespace BIMReader
 
         private void TakeoffButtonMenuClick(object sender, ItemClickEventArgs e)
         {
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             this.LoadTakeoff(e.Item.Caption, true);
@@ -423,8 +420,7 @@ namespace BIMReader
 
                 // The extension check ignores case. Any extension other than .DWF or .DWFX leaves
                 // the result null, which callers treat as "not loaded".
-                var pathDetails = Path.GetExtension(fileName).ToUpper();
-                switch (pathDetails)
+                switch (Path.GetExtension(fileName).ToUpper())
                 {
                     case ".DWFX":
                         dwfTree = DWFSupport.Instance.ProcessDWFX(fileName, this.options);
@@ -449,7 +445,7 @@ namespace BIMReader
 
             this.editsPending = false;
 
-            this.Text = string.Format("BIM Reader");
+            this.Text = "BIM Reader";
 
             this.homeRibbonPage.Visible = true;
 
@@ -575,7 +571,7 @@ namespace BIMReader
                                 Text = filename,
                                 Tag=filename,
                                 ToolTip = filename,
-                                Dock = DevDockStyle.Top,
+                                Dock = DockStyle.Top,
                                 AutoHeight = true,
                                 ShowCheckButton = false
                             };
@@ -642,7 +638,7 @@ namespace BIMReader
 
         private void BimOpenBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             // bim file requested, open it
@@ -651,7 +647,7 @@ namespace BIMReader
                                      InitialDirectory = options.DefaultDWFDirectory,
                                      Filter = "bim files (*.dwf;*.dwfx;)|*.dwf;*.dwfx;|dwfx files (*.dwfx)|*.dwfx|dwf files (*.dwf)|*.dwf|All files (*.*)|*.*"
                                  };
-            if (openFileDialog.ShowDialog() != DevDialogResult.OK)
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
@@ -688,7 +684,7 @@ namespace BIMReader
 
         private void NewBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewTakeOffWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewTakeOffWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             this.Clear();
@@ -697,7 +693,7 @@ namespace BIMReader
 
         private void TakeoffLoadBarButtonItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewTakeOffWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewTakeOffWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             var openFileDialog = new OpenFileDialog
@@ -709,7 +705,7 @@ namespace BIMReader
                 Filter = "Galretia project files (*.bui)|*.bui"
             };
             // The dialog's own checks require the file to exist before LoadTakeoff runs.
-            if (openFileDialog.ShowDialog(this.Owner)!=DevDialogResult.OK)
+            if (openFileDialog.ShowDialog(this.Owner)!=DialogResult.OK)
                 return;
 
             Application.DoEvents();
@@ -736,7 +732,7 @@ namespace BIMReader
                                      FileName = currentTreeRoot.Label + ".bui",
                                      Filter = "Galretia project files (*.bui)|*.bui"
                                  };
-            if (saveFileDialog.ShowDialog(this.Owner) == DevDialogResult.OK)
+            if (saveFileDialog.ShowDialog(this.Owner) == DialogResult.OK)
             {
                 // Check the folder in which to save exists
                 if (!Directory.Exists(Path.GetDirectoryName(saveFileDialog.FileName)))
@@ -750,17 +746,17 @@ namespace BIMReader
                 doc.AppendChild(docNode);
 
                 XmlNode writerRootNode = doc.CreateElement("root");
-                XmlAttribute writerRootNodeVersionNumberAttribute = doc.CreateAttribute("versionnumber");
+                XmlAttribute writerRootNodeAttribute = doc.CreateAttribute("versionnumber");
 
                 // This is used to control the version number having available
                 // Must be a string with three octets: MAJOR.MINOR.BUILD
-                writerRootNodeVersionNumberAttribute.Value = "1.100.000";
-                writerRootNode.Attributes.Append(writerRootNodeVersionNumberAttribute);
-                writerRootNodeVersionNumberAttribute = doc.CreateAttribute("designreviewfilename");
+                writerRootNodeAttribute.Value = "1.100.000";
+                writerRootNode.Attributes.Append(writerRootNodeAttribute);
+                writerRootNodeAttribute = doc.CreateAttribute("designreviewfilename");
                 // The linked drawing path is stored so the drawing can be reopened together with
                 // the takeoff.
-                writerRootNodeVersionNumberAttribute.Value = this.designReviewFilename;
-                writerRootNode.Attributes.Append(writerRootNodeVersionNumberAttribute);
+                writerRootNodeAttribute.Value = this.designReviewFilename;
+                writerRootNode.Attributes.Append(writerRootNodeAttribute);
                 doc.AppendChild(writerRootNode);
 
                 SaveNode(currentTreeRoot, doc, writerRootNode);
@@ -896,7 +892,7 @@ namespace BIMReader
             view.CustomUnboundColumnData += this.GridView_CustomUnboundColumnData;
 
             dialog.gridControl1.DataSource = new BindingList<GridObject>(gridSource);
-            dialog.StartPosition = DevFormStartPosition.CenterParent;
+            dialog.StartPosition = FormStartPosition.CenterParent;
 
             dialog.DialogResult = DialogResult.OK;
 
@@ -960,7 +956,7 @@ namespace BIMReader
             this.applicationMenu.HidePopup();
 
             // Answering No cancels the close, so unsaved edits are kept.
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
             {
                 e.Cancel = true;
             }
@@ -973,7 +969,7 @@ namespace BIMReader
             // The model is sent to the host only if it has children. The form closes either way.
             if (newTreeRoot != null && newTreeRoot.Childrens.Count > 0)
             {
-                this.SendToCubit.Raise<EventArgs<BIMReaderCommon.DWFObject>>(this, new EventArgs<BIMReaderCommon.DWFObject>(newTreeRoot));
+                this.SendToCubit.Raise(this, new EventArgs<DWFObject>(newTreeRoot));
             }
 
             this.Close();
@@ -1017,13 +1013,13 @@ namespace BIMReader
         {
             // The ratio is stored as position divided by height, e.g. 221 / 442 = 0.5, so the
             // Resize handler can restore it.
-            objectSpliterPosition = (double)this.objectsSplitContainer.SplitterPosition/(double)this.objectsSplitContainer.Height;
+            objectSpliterPosition = (double)this.objectsSplitContainer.SplitterPosition/this.objectsSplitContainer.Height;
         }
 
         private void RecentPlanLabel_Click(object sender, EventArgs e)
         {
             this.applicationMenu.HidePopup();
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             // The label text is the full path, the same value stored in Tag.
@@ -1033,7 +1029,7 @@ namespace BIMReader
         private void RecentTakeoffLabel_Click(object sender, EventArgs e)
         {
             this.applicationMenu.HidePopup();
-            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DevDialogResult.No)
+            if (this.editsPending && XtraMessageBox.Show(ConfirmLoadNewWithOutSavingChanges, "Changes pending", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
 
             this.LoadTakeoff(((AppMenuFileLabel)sender).Text, true);
@@ -1082,7 +1078,7 @@ namespace BIMReader
             };
             // Only Cancel leaves the stored drawing path unchanged. Any other result takes the
             // dialog's filename.
-            if (designReviewNewFileLinkDialog.ShowDialog(this) == DevDialogResult.Cancel)
+            if (designReviewNewFileLinkDialog.ShowDialog(this) == DialogResult.Cancel)
             {
                 return;
             }
