@@ -240,7 +240,7 @@ namespace BIMReader
                     {
                         // Only the first attribute of each file element is read, whatever its
                         // name.
-                        returnOptions.bimFilenames.Add(xmlNodeList[i].Attributes[0].Value.ToString());
+                        returnOptions.bimFilenames.Add(xmlNodeList[i].Attributes[0].Value);
                     }
 
                     xmlNodeList =
@@ -249,7 +249,7 @@ namespace BIMReader
 
                     for (int i = 0; i < xmlNodeList.Count; i++)
                     {
-                        returnOptions.takeoffFilenames.Add(xmlNodeList[i].Attributes[0].Value.ToString());
+                        returnOptions.takeoffFilenames.Add(xmlNodeList[i].Attributes[0].Value);
                     }
 
                     // Defaults are removed even if the file has no mappings element, leaving an
@@ -278,12 +278,9 @@ namespace BIMReader
                             // Attributes are read by position: property, map, units, the order
                             // SaveOptions writes them; fewer than three throws.
                             returnOptions.BimReaderMappings.Add(new BimReaderMapping(
-                                                                                     xmlNodeList[i].Attributes[0].Value
-                                                                                                   .ToString(),
-                                                                                     xmlNodeList[i].Attributes[1].Value
-                                                                                                   .ToString(),
-                                                                                     xmlNodeList[i].Attributes[2].Value
-                                                                                                   .ToString()));
+                                                                                     xmlNodeList[i].Attributes[0].Value,
+                                                                                     xmlNodeList[i].Attributes[1].Value,
+                                                                                     xmlNodeList[i].Attributes[2].Value));
                         }
                     }
 

@@ -169,7 +169,7 @@ namespace BIMReaderForms
             // The command collection is 1-based, so the index starts at 1 and moves with the
             // enumeration to read each item's name.
             int commandIndex = 1;
-            foreach (IAdCommand adCommand in (AdCommon.IAdCollection)adCommands)
+            foreach (IAdCommand adCommand in adCommands)
             {
                 if (adCommands.get_ItemName(commandIndex) == "TRANSPARENT"
                     || adCommands.get_ItemName(commandIndex) == "ISOLATE"
@@ -277,7 +277,7 @@ namespace BIMReaderForms
             }
 
             compositeViewer.ExecuteCommand("HIDE");
-            ComTypes.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject(compositeViewer);
         }
 
         public void HideOthers()
@@ -292,7 +292,7 @@ namespace BIMReaderForms
             // earlier.
             compositeViewer.ExecuteCommand("SHOWALL");
             compositeViewer.ExecuteCommand("ISOLATE");
-            ComTypes.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject(compositeViewer);
         }
 
         public void ShowAll()
@@ -304,7 +304,7 @@ namespace BIMReaderForms
             }
 
             compositeViewer.ExecuteCommand("SHOWALL");
-            ComTypes.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject(compositeViewer);
         }
 
         public void Transparent()
@@ -316,7 +316,7 @@ namespace BIMReaderForms
             }
             
             compositeViewer.ExecuteCommand("TRANSPARENT");
-            ComTypes.ReleaseComObject((object) compositeViewer);
+            ComTypes.ReleaseComObject(compositeViewer);
         }
 
         public void Clear()
@@ -502,7 +502,7 @@ namespace BIMReaderForms
                 // The processing flag stays set while the event is raised, so a tree selection fed
                 // back from a handler does not overwrite the viewer's selection.
                 this.DesignReviewProcessing = true;
-                IAdECompositeViewer ecv = (IAdECompositeViewer)this.GetCompositeViewer();
+                IAdECompositeViewer ecv = this.GetCompositeViewer();
 
                 ecv.WaitForSectionLoaded();
                 AdCommon.IAdCollection selectedCollection = (AdCommon.IAdCollection)((IAdContent2)((IAdSection)ecv.Section).Content).get_Objects((int)AdCommon.ADOBJECTS_TYPE.ADOT_SELECTED);

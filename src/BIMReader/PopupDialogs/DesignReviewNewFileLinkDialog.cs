@@ -28,7 +28,7 @@ namespace BIMReader.PopupDialogs
                 // Files over 5,000,000 bytes ask for confirmation first; answering No keeps the
                 // dialog open.
                 if (f.Length > 5000000 &&
-                    XtraMessageBox.Show(string.Format("The file you want to display will require substantial processing time to display. This is approximately 2 minutes for a 5MB to 45 minutes for a 15MB model. Are you sure you wish to load the display?\n Note: The design review will give little visual feedback until it is rendered, please be patient."), "Design Review load time may be lengthly",
+                    XtraMessageBox.Show("The file you want to display will require substantial processing time to display. This is approximately 2 minutes for a 5MB to 45 minutes for a 15MB model. Are you sure you wish to load the display?\n Note: The design review will give little visual feedback until it is rendered, please be patient.", "Design Review load time may be lengthly",
                                         MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     return;

@@ -126,21 +126,21 @@ namespace BIMReader.PopupDialogs
                     // IsNullOrEmpty alone would let through.
                     if (String.IsNullOrEmpty(dr.ItemArray[0].ToString()) || dr.ItemArray[0].ToString().Trim() == string.Empty)
                     {
-                        XtraMessageBox.Show(string.Format("One or more grid mappings have a blank property field. Please ensure all mappings have property, display as and default unit fields"));
+                        XtraMessageBox.Show("One or more grid mappings have a blank property field. Please ensure all mappings have property, display as and default unit fields");
 
                         return;
                     }
 
                     if (String.IsNullOrEmpty(dr.ItemArray[1].ToString()) || dr.ItemArray[1].ToString().Trim() == string.Empty)
                     {
-                        XtraMessageBox.Show(string.Format("One or more grid mappings have a blank display as field. Please ensure all mappings have property, display as and default unit fields"));
+                        XtraMessageBox.Show("One or more grid mappings have a blank display as field. Please ensure all mappings have property, display as and default unit fields");
 
                         return;
                     }
 
                     if (String.IsNullOrEmpty(dr.ItemArray[2].ToString()) || dr.ItemArray[2].ToString().Trim() == string.Empty)
                     {
-                        XtraMessageBox.Show(string.Format("One or more grid mappings have a blank default unit field. Please ensure all mappings have property, display as and default unit fields"));
+                        XtraMessageBox.Show("One or more grid mappings have a blank default unit field. Please ensure all mappings have property, display as and default unit fields");
 
                         return;
                     }
