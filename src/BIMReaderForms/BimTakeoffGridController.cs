@@ -70,7 +70,7 @@ namespace BIMReaderForms
         {
             view.RowCellStyle += GridView_RowCellStyle;
             view.ShowingEditor += TakeoffGridShowingEditor;
-            view.CustomDrawCell += GrivView_CustomDrawCell;
+            view.CustomDrawCell += GridView_CustomDrawCell;
             dwfSelection.ActiveDwfObjectChanged += ActiveDwfObjectChanged;
             view.CustomUnboundColumnData += CustomUnboundColumnData;
         }
@@ -213,7 +213,7 @@ namespace BIMReaderForms
                 if(childProperty != null)
                 {
                     UpdateTakeoffProperty(childProperty, property, opType);
-                    if (childProperty.InternalType != "Not displayed" && child.State != DwfState.isHidden)
+                    if (childProperty.InternalType != DWFProperty.NotDisplayed && child.State != DwfState.isHidden)
                     {
                         totalValue += childProperty.InternalValue;
                     }
@@ -224,9 +224,9 @@ namespace BIMReaderForms
                 {
                     // Recursing first means the child's inherited total is rebuilt before it is
                     // added here.
-                    UpdateTakeoffNode(dwfObject.Childrens[index], property, opType);
+                    UpdateTakeoffNode(child, property, opType);
                     UpdateTakeoffProperty(childProperty, property, opType);
-                    if(childProperty.InternalType != "Not displayed")
+                    if(childProperty.InternalType != DWFProperty.NotDisplayed)
                     {
                         totalValue += childProperty.InternalValue;
                     }
@@ -385,7 +385,7 @@ namespace BIMReaderForms
         /// <summary>
         /// Blanks the quantity and unit cells of properties that should not be displayed.
         /// </summary>
-        private void GrivView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
+        private void GridView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
             var property = (DWFProperty)view.GetRow(e.RowHandle);
             if (e.Column == quantityColumn || e.Column == unitColumn)
@@ -400,9 +400,9 @@ namespace BIMReaderForms
                 
         private void GridView_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
-            GridView View = sender as GridView;
-            GridViewInfo viewInfo = View.GetViewInfo() as GridViewInfo;
-            var property = (DWFProperty)View.GetRow(e.RowHandle);
+            GridView gridView = sender as GridView;
+            GridViewInfo viewInfo = gridView.GetViewInfo() as GridViewInfo;
+            var property = (DWFProperty)gridView.GetRow(e.RowHandle);
             // Inherited rows are shown in italics except while selected. A row handle outside
             // RowsInfo is treated as not selected.
             if ((e.RowHandle >= viewInfo.RowsInfo.Count || viewInfo.RowsInfo[e.RowHandle].State != DevExpress.Utils.Drawing.ObjectState.Selected) && property.IsInherited)
@@ -425,7 +425,7 @@ namespace BIMReaderForms
                 e.Cancel = true;
                 return;
             }
-            if (property.InternalType == "Not displayed")
+            if (property.InternalType == DWFProperty.NotDisplayed)
             {
                 if (gridView.FocusedColumn == rateColumn || gridView.FocusedColumn == markupColumn || gridView.FocusedColumn == quantityColumn || gridView.FocusedColumn == unitColumn)
                 {

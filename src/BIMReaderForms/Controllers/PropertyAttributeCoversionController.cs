@@ -102,7 +102,7 @@ namespace BIMReaderForms.Controllers
                 // These rows cannot be converted, so their drop-down button is drawn disabled.
                 // This only changes how the button looks; ShowingEditor is what actually blocks
                 // editing.
-                if (dwfProperty.InternalType == "BIM_Count" || dwfProperty.InternalType == "Not displayed")
+                if (dwfProperty.InternalType == "BIM_Count" || dwfProperty.InternalType == DWFProperty.NotDisplayed)
                     editInfo.RightButtons[0].State = ObjectState.Disabled;
                 else
                     editInfo.RightButtons[0].State = ObjectState.Normal;
@@ -337,7 +337,7 @@ namespace BIMReaderForms.Controllers
             {
                 // Units whose dimension bits are zero have no compatible target, and count and not
                 // displayed rows are not converted, so their editor never opens.
-                if ((wrapper.CurrentMeasurement & (Measurement) 3) == 0 || wrapper.InternalType == "BIM_Count" || wrapper.InternalType == "Not displayed") e.Cancel = true;
+                if ((wrapper.CurrentMeasurement & (Measurement) 3) == 0 || wrapper.InternalType == "BIM_Count" || wrapper.InternalType == DWFProperty.NotDisplayed) e.Cancel = true;
             }
             else
             {
@@ -412,7 +412,7 @@ namespace BIMReaderForms.Controllers
             private Measurement currentMeasurement;
 
 
-            private double propertyConverionFactor;
+            private double propertyConversionFactor;
 
 
             private DWFProperty property;
@@ -450,7 +450,7 @@ namespace BIMReaderForms.Controllers
                         return;
                     }
 
-                    propertyConverionFactor = conversion.ConversionFactor;
+                    propertyConversionFactor = conversion.ConversionFactor;
                     RaisePropertyChanged("CurrentMeasurement");
                 }
             }
@@ -468,7 +468,7 @@ namespace BIMReaderForms.Controllers
                     if (conversion != null)
                     {
                         convertToMeasurement = value;
-                        propertyConverionFactor = conversion.ConversionFactor;
+                        propertyConversionFactor = conversion.ConversionFactor;
                     }
                 }
             }
@@ -476,7 +476,7 @@ namespace BIMReaderForms.Controllers
             /// <summary>
             /// This factor belongs to the current and target pair from the last successful lookup.
             /// </summary>
-            public double MeasurementConversionFactor => propertyConverionFactor;
+            public double MeasurementConversionFactor => propertyConversionFactor;
 
             public event PropertyChangedEventHandler PropertyChanged;
 
