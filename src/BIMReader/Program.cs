@@ -99,7 +99,7 @@ namespace BIMReader
                             WindowTitle = "Data transfer",
                             Content = "Error occurred while transferring data to cubit.",
                             CommonButtons = TaskDialogCommonButtons.Close,
-                            DefaultButton = 32
+                            DefaultButton = (int)TaskDialogCommonButtons.Close
                         };
 
                         // Owner is null if the sender is not a BimMainForm.

@@ -25,7 +25,7 @@ namespace BIMReaderForms
     /// Levels with no displayable children add no line and leave LineItem null, so any level
     /// created beneath them must not use it as an owner.
     /// </summary>
-    public HierarchyLevel( HierarchyLevel owner, DWFObject dwfObject, bool a )
+    public HierarchyLevel( HierarchyLevel owner, DWFObject dwfObject, bool withoutLeaves )
     {
       this.Node = dwfObject;
       this.Owner = owner;
@@ -73,7 +73,7 @@ namespace BIMReaderForms
           }
           else
           {
-            LineItem = ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, 0, "HEAD1", 0, 0, 0 );
+            LineItem = ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, 0, ReportLineItem.Heading, 0, 0, 0 );
             owner.LineItem.Children.Add( LineItem );
             DisplayProperties( LineItem, dwfObject );
             for ( int i = 0; i < properties.Count; i++ )
@@ -85,7 +85,7 @@ namespace BIMReaderForms
         }
         else
         {
-          LineItem = ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, 0, "HEAD1", 0, 0, 0 );
+          LineItem = ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, 0, ReportLineItem.Heading, 0, 0, 0 );
           owner.LineItem.Children.Add( LineItem );
           DisplayProperties( LineItem, dwfObject );
         }
@@ -111,7 +111,7 @@ namespace BIMReaderForms
         }
         else
         {
-          LineItem = ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, 0, "HEAD1", 0, 0, 0 );
+          LineItem = ReportLineItem.CreateNode( owner.LineItem, dwfObject.Alias, 0, ReportLineItem.Heading, 0, 0, 0 );
 
           for ( int i = 0; i < dwfObject.Properties.Count; i++ )
           {
