@@ -183,7 +183,7 @@ namespace BIMReader
         {
             // Skins flagged for light icons get the "_Light" glyph variants and the white form
             // icon; all other skins get the standard set.
-            var colour = SkinUtility.GetSkinColourSetttings(this.options.Skin);
+            var colour = SkinUtility.GetSkinColourSettings(this.options.Skin);
             if (colour.UseLightIcons)
             {
                 this.insertPlanDropDownBarButtonItem.Glyph = BIMReaderForms.Properties.Resources.Plan_Add_16_Light;

@@ -330,37 +330,37 @@ namespace BIMReader
                 // Written with no value; LoadOptions does not read it.
                 attr = document.CreateAttribute("itemsshowninrecentlyusedlists");
                 root.Attributes.Append(attr);
-                XmlNode topItem = document.CreateElement("bimfilenames");
+                XmlNode bimFilenamesNode = document.CreateElement("bimfilenames");
                 foreach (string bimFilename in options.bimFilenames)
                 {
                     XmlNode currentItem = document.CreateElement("file");
                     attr = document.CreateAttribute("value");
                     attr.Value = bimFilename;
                     currentItem.Attributes.Append(attr);
-                    topItem.AppendChild(currentItem);
+                    bimFilenamesNode.AppendChild(currentItem);
                 }
-                root.AppendChild(topItem);
+                root.AppendChild(bimFilenamesNode);
                 attr = document.CreateAttribute("designreviewautoload");
                 // Flags are stored as "t" or "f", the form LoadOptions compares against.
                 attr.Value = options.DesignReviewAutoLoad ? "t" : "f";
                 root.Attributes.Append(attr);
-                XmlNode topItem2 = document.CreateElement("takeofffilenames");
+                XmlNode takeoffFilenamesNode = document.CreateElement("takeofffilenames");
                 foreach (string takeoffFilename in options.takeoffFilenames)
                 {
                     XmlNode currentItem = document.CreateElement("file");
                     attr = document.CreateAttribute("value");
                     attr.Value = takeoffFilename;
                     currentItem.Attributes.Append(attr);
-                    topItem2.AppendChild(currentItem);
+                    takeoffFilenamesNode.AppendChild(currentItem);
                 }
-                root.AppendChild(topItem2);
-                XmlNode topItem3 = document.CreateElement("bimReaderMappings");
+                root.AppendChild(takeoffFilenamesNode);
+                XmlNode mappingsNode = document.CreateElement("bimReaderMappings");
                 attr = document.CreateAttribute("ignoreCase");
                 attr.Value = options.BimReaderMappingsIgnoreCase ? "t" : "f";
-                topItem3.Attributes.Append(attr);
+                mappingsNode.Attributes.Append(attr);
                 attr = document.CreateAttribute("partialMatch");
                 attr.Value = options.BimReaderMappingsAcceptPartialMatch ? "t" : "f";
-                topItem3.Attributes.Append(attr);
+                mappingsNode.Attributes.Append(attr);
                 foreach (BimReaderMapping mapping in options.BimReaderMappings)
                 {
                     XmlNode currentItem = document.CreateElement("bimReaderMapping");
@@ -373,9 +373,9 @@ namespace BIMReader
                     attr = document.CreateAttribute("units");
                     attr.Value = mapping.AssociatedUnits;
                     currentItem.Attributes.Append(attr);
-                    topItem3.AppendChild(currentItem);
+                    mappingsNode.AppendChild(currentItem);
                 }
-                root.AppendChild(topItem3);
+                root.AppendChild(mappingsNode);
 
                 // Checks the file path as a directory; CreateDirectory does nothing if the folder
                 // already exists.

@@ -178,11 +178,11 @@ namespace BIMReaderForms
                     ListViewGroup group = null;
                     if (!string.IsNullOrEmpty(property.Category))
                     {
-                        foreach (ListViewGroup varGroup in bimPropertyListView.Groups)
+                        foreach (ListViewGroup existingGroup in bimPropertyListView.Groups)
                         {
-                            if (varGroup.Header == property.Category)
+                            if (existingGroup.Header == property.Category)
                             {
-                                group = varGroup;
+                                group = existingGroup;
                                 break;
                             }
                         }

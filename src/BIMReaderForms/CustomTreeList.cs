@@ -418,16 +418,16 @@ namespace BIMReaderForms
             if (OptionsView.ShowCheckBoxes)
             {
                 Point p = new Point(e.X, e.Y);
-                TreeListHitInfo hi2 = this.CalcHitInfo(p);
-                if (hi2.Column != null && hi2.Column.VisibleIndex == 0)
+                TreeListHitInfo hitInfo = this.CalcHitInfo(p);
+                if (hitInfo.Column != null && hitInfo.Column.VisibleIndex == 0)
                 {
-                    hi2.Column.OptionsColumn.AllowSort = true;
-                    ColumnInfo ci = this.ViewInfo.ColumnsInfo[hi2.Column];
+                    hitInfo.Column.OptionsColumn.AllowSort = true;
+                    ColumnInfo ci = this.ViewInfo.ColumnsInfo[hitInfo.Column];
                     Rectangle rectangle = new Rectangle(ci.Bounds.Left + 1, ci.Bounds.Top + 3, 12, 12);
                     if (rectangle.Contains(p))
                     {
                         ToggleCheckAllCheckBox();
-                        hi2.Column.OptionsColumn.AllowSort = false;
+                        hitInfo.Column.OptionsColumn.AllowSort = false;
                     }
                 }
             }
@@ -566,14 +566,14 @@ namespace BIMReaderForms
 
             if ((autoResizeColumn = Columns.ColumnByName(column.Name)) != null)
             {
-                int totolWidth = 0;
+                int totalWidth = 0;
 
                 for (int i = 0; i < Columns.Count; i++)
-                    totolWidth += autoResizeColumn == Columns[i] || !Columns[i].Visible ? 0 : Columns[i].Width;
+                    totalWidth += autoResizeColumn == Columns[i] || !Columns[i].Visible ? 0 : Columns[i].Width;
 
-                totolWidth = ViewInfo.ViewRects.Client.Width - totolWidth - ViewInfo.ViewRects.IndicatorWidth;
+                totalWidth = ViewInfo.ViewRects.Client.Width - totalWidth - ViewInfo.ViewRects.IndicatorWidth;
 
-                autoResizeColumn.Width = totolWidth;
+                autoResizeColumn.Width = totalWidth;
             }
         }
 

@@ -71,13 +71,13 @@ namespace BIMReaderForms
       XmlNamespaceManager xmlNamespaceManager = new XmlNamespaceManager( new NameTable() );
       XmlParserContext xmlParserContext = new XmlParserContext( null, xmlNamespaceManager, null, XmlSpace.None );
       bool   processed = false;
-      int    maxDepth  = 0;
+      int    attempts  = 0;
       while ( !processed )
       {
-        maxDepth++;
+        attempts++;
         try
         {
-          if ( maxDepth > 1000 )
+          if ( attempts > 1000 )
           {
             return xmlDocument;
           }
@@ -237,9 +237,9 @@ namespace BIMReaderForms
             XmlNodeList referencedProperties = xmlDocument.SelectNodes( "/*[local-name()='SpaceObjectDefinition']/*[local-name()='Properties']" );
             XmlNodeList hierarchyList = xmlDocument.SelectNodes( "/*[local-name()='SpaceObjectDefinition']/*[local-name()='Objects']/*[local-name()='Object']" );
             XmlNodeList instancesList = xmlDocument.SelectNodes( "/*[local-name()='SpaceObjectDefinition']/*[local-name()='Instances']/*[local-name()='Instance']" );
-            int emptyIndex = 0;
+            int instanceIndex = 0;
             IList<DWFObject> referencedObjects = ProcessDWFRefs( referencedProperties, options );
-            ProcessDWFNode( hierarchyList, instancesList, referencedObjects, dwfObject, ref emptyIndex, -1, propertiesIdInFile, options );
+            ProcessDWFNode( hierarchyList, instancesList, referencedObjects, dwfObject, ref instanceIndex, -1, propertiesIdInFile, options );
           }
         }
       }
@@ -247,20 +247,20 @@ namespace BIMReaderForms
       return dwfObject;
     }
 
-    private void ProcessDWFNode( XmlNodeList nodes, XmlNodeList instances, IList<DWFObject> refs, DWFObject parentDwfObject, ref int min, int maxChildren, string idPath, BimOptions options )
+    private void ProcessDWFNode( XmlNodeList nodes, XmlNodeList instances, IList<DWFObject> refs, DWFObject parentDwfObject, ref int instanceIndex, int instanceLimit, string idPath, BimOptions options )
     {
       int currentNodesStart = 0;
-      // The instance list is flat; a call may consume only up to maxChildren entries, and -1 means
-      // the whole list.
-      int currentChildrens = Math.Min( maxChildren > -1 ? maxChildren : instances.Count, instances.Count );
-      // min is shared through ref across recursive calls, so each instance is consumed exactly
-      // once in document order and nested calls advance the caller's position.
-      while ( min < currentChildrens )
+      // The instance list is flat; a call may consume only the entries before instanceLimit, and -1
+      // means the whole list.
+      int end = Math.Min( instanceLimit > -1 ? instanceLimit : instances.Count, instances.Count );
+      // instanceIndex is shared through ref across recursive calls, so each instance is consumed
+      // exactly once in document order and nested calls advance the caller's position.
+      while ( instanceIndex < end )
       {
-        XmlNode instance = instances[ min ];
+        XmlNode instance = instances[ instanceIndex ];
         if ( instance == null )
         {
-          min = min + 1;
+          instanceIndex = instanceIndex + 1;
           continue;
         }
 
@@ -339,18 +339,18 @@ namespace BIMReaderForms
           }
         }
 
-        // min is advanced before recursing so the children are read from the entries that follow
-        // this instance.
+        // instanceIndex is advanced before recursing so the children are read from the entries that
+        // follow this instance.
         parentDwfObject.Childrens.Add( newDwfObject );
-        min = min + 1;
-        // One nested call is made per child id, each bounded to min + 1, so it normally consumes a
-        // single following instance; the child ids themselves are not matched.
+        instanceIndex = instanceIndex + 1;
+        // One nested call is made per child id, each bounded to instanceIndex + 1, so it normally
+        // consumes a single following instance; the child ids themselves are not matched.
         string[] childrenArray = children.Split( new[] { " " }, System.StringSplitOptions.RemoveEmptyEntries );
         for ( int j = 0; j < childrenArray.Length; j++ )
         {
-          // Because min has already moved on, the bound min + 1 lets the nested call take one
-          // instance and any descendants it pulls in through its own children.
-          ProcessDWFNode( nodes, instances, refs, newDwfObject, ref min, min + 1, idPath, options );
+          // Because instanceIndex has already moved on, the bound instanceIndex + 1 lets the nested
+          // call take one instance and any descendants it pulls in through its own children.
+          ProcessDWFNode( nodes, instances, refs, newDwfObject, ref instanceIndex, instanceIndex + 1, idPath, options );
         }
       }
     }

@@ -29,7 +29,7 @@ namespace BIMReaderForms
             return null;
         }
 
-        public static TreeListColumn GetPreviousVisibleColumn(this TreeList TreeGrid, TreeListColumn column)
+        public static TreeListColumn GetPreviousVisibleColumn(this TreeList treeList, TreeListColumn column)
         {
             int i;
             if (column.AbsoluteIndex > 0)
@@ -37,16 +37,16 @@ namespace BIMReaderForms
                 i = column.AbsoluteIndex - 1;
 
                 for (; i >= 0; i--)
-                    if (TreeGrid.Columns[i].Visible)
-                        return TreeGrid.Columns[i];
+                    if (treeList.Columns[i].Visible)
+                        return treeList.Columns[i];
             }
 
             // After the start of the list, the search continues from the last column and stops
             // after the given column.
-            i = TreeGrid.Columns.Count - 1;
+            i = treeList.Columns.Count - 1;
             for (; i > column.AbsoluteIndex; i--)
-                if (TreeGrid.Columns[i].Visible)
-                    return TreeGrid.Columns[i];
+                if (treeList.Columns[i].Visible)
+                    return treeList.Columns[i];
 
             return null;
         }

@@ -25,7 +25,7 @@ namespace Galretia.SkinUtilities
             return Find(displayName).SkinName;
         }
 
-        public static GalretiaSkin GetSkinColourSetttings(string displayName)
+        public static GalretiaSkin GetSkinColourSettings(string displayName)
         {
             return Find(displayName);
         }

@@ -54,17 +54,15 @@ namespace BIMReader.ExportDialogs
             try
             {
                 // The string serves as a 1024-character buffer that the native call fills in.
-                string dataDirCapacity = new String(' ', 1024);
+                string dataDirectory = new String(' ', 1024);
                 // A file name without a directory is looked up by Windows in the Windows
                 // directory. A missing key yields the empty default, giving a relative path.
-                GetPrivateProfileString("Global", "InstDataPath", "", dataDirCapacity, 1024, "off.ini");
+                GetPrivateProfileString("Global", "InstDataPath", "", dataDirectory, 1024, "off.ini");
                 // The native call ends its result with a NUL, so only the text before the first
                 // NUL is kept.
-                dataDirCapacity = dataDirCapacity.Split('\0')[0];
+                dataDirectory = dataDirectory.Split('\0')[0];
 
-                string path = Path.Combine(dataDirCapacity, "bimreader\\bimreaderinfo.csv");
-
-                return path;
+                return Path.Combine(dataDirectory, "bimreader\\bimreaderinfo.csv");
             }
             catch (Exception e)
             {
@@ -112,7 +110,7 @@ namespace BIMReader.ExportDialogs
             {
                 filePathDialog.SelectedPath = this.directoryTextBox.Text;
                 // Shown with the dialog's owner as parent; the text box changes only on OK.
-                if (filePathDialog.ShowDialog(base.Owner) == DialogResult.OK)
+                if (filePathDialog.ShowDialog(this.Owner) == DialogResult.OK)
                 {
                     this.directoryTextBox.Text = filePathDialog.SelectedPath;
                 }

@@ -19,10 +19,10 @@ namespace BIMReader.ExportDialogs
     {
         private BIMReaderCommon.DWFObject rootObject;
 
-        public ExportToExcelDialog(BIMReaderCommon.DWFObject main)
+        public ExportToExcelDialog(BIMReaderCommon.DWFObject rootObject)
         {
             InitializeComponent();
-            this.rootObject = main;
+            this.rootObject = rootObject;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -83,7 +83,7 @@ namespace BIMReader.ExportDialogs
             using (FolderBrowserDialog filePathDialog = new FolderBrowserDialog())
             {
                 filePathDialog.SelectedPath = this.directoryTextBox.Text;
-                if (filePathDialog.ShowDialog(base.Owner) == DialogResult.OK)
+                if (filePathDialog.ShowDialog(this.Owner) == DialogResult.OK)
                 {
                     this.directoryTextBox.Text = filePathDialog.SelectedPath;
                 }
