@@ -73,7 +73,7 @@ namespace BIMReaderForms
                 }
                 else
                 {
-                    mapping.Add(this.GetId(childBimData), childBimData);
+                    mapping.Add(id, childBimData);
                     i++;
                 }
             }

@@ -19,12 +19,11 @@ namespace BIMReaderForms
                                                     object sender,
                                                     EventArgs eventArgs)
         {
-            // Copying to a local means a handler removed on another thread after the null check is
-            // still not null when it is called.
-            EventHandler raiseEvent = eventHandler;
-            if (raiseEvent != null)
+            // The parameter is already a copy of the delegate, so a handler removed on another
+            // thread after the null check is still not null when it is called.
+            if (eventHandler != null)
             {
-                raiseEvent(sender, eventArgs);
+                eventHandler(sender, eventArgs);
             }
         }
 
@@ -39,11 +38,8 @@ namespace BIMReaderForms
                                     object sender,
                                     T eventArgs) where T : EventArgs
         {
-            EventHandler<T> raiseEvent = eventHandler;
-            if (raiseEvent != null)
+            if (eventHandler != null)
             {
-                // This call uses the parameter instead of the local copy. Since the parameter is
-                // itself a copy of the delegate, the null check still holds.
                 eventHandler(sender, eventArgs);
             }
         }

@@ -12,9 +12,8 @@ namespace BIMReaderForms
         /// </summary>
         public static Measurement GetMeasurement(this DWFProperty property)
         {
-            string units = property.Units;
             Measurement measure = Measurement.none;
-            switch (units)
+            switch (property.Units)
             {
                 case "m":
                     measure = Measurement.m;

@@ -73,8 +73,6 @@ namespace BIMReader.Logging
                     writer.Flush();
                     writer.Close();
                 }
-
-                writer = null;
             }
             catch (Exception) { }
         }
